@@ -1,0 +1,24 @@
+using System.Collections.Generic;
+
+
+namespace Bvets5
+{
+    public class Sound
+    {
+        string path;
+        List<string> run, motor;
+
+
+
+        /// <summary>
+        /// Sets nothing; every field stays null.
+        /// </summary>
+        public Sound(string path)
+        {
+            
+
+
+
+        }
+    }
+}

@@ -1,0 +1,801 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Linq;
+
+namespace MyMath
+{
+	internal struct HsvColor
+	{
+		private double hue;
+		private double saturation;
+		private double value;
+
+		public double H
+		{
+			get
+			{
+				return this.hue;
+			}
+			set
+			{
+				// Negative hues keep their sign after the remainder, e.g. -1.25 becomes -0.25, so
+				// H can end up negative.
+				if (value < 0.0)
+				{
+					this.hue = value % -1.0;
+					return;
+				}
+				if (value > 1.0)
+				{
+					this.hue = value % 1.0;
+					return;
+				}
+				this.hue = value;
+			}
+		}
+
+		public double S
+		{
+			get
+			{
+				return this.saturation;
+			}
+			set
+			{
+				if (value < 0.0)
+				{
+					this.saturation = 0.0;
+					return;
+				}
+				if (value > 1.0)
+				{
+					this.saturation = 1.0;
+					return;
+				}
+				this.saturation = value;
+			}
+		}
+
+		public double V
+		{
+			get
+			{
+				return this.value;
+			}
+			set
+			{
+				if (value < 0.0)
+				{
+					this.value = 0.0;
+					return;
+				}
+				if (value > 1.0)
+				{
+					this.value = 1.0;
+					return;
+				}
+				this.value = value;
+			}
+		}
+		public static MyMath.HsvColor FromColor(Color color)
+		{
+			return FromRgb(color.R, color.G, color.B);
+		}
+		/// <summary>
+		/// Takes channels on a 0 to 255 scale. H, S and V all come out in 0 to 1, e.g. pure red
+		/// (255, 0, 0) gives H 0, S 1, V 1.
+		/// </summary>
+		public static MyMath.HsvColor FromRgb(double r, double g, double b)
+		{
+			r /= 255.0;
+			g /= 255.0;
+			b /= 255.0;
+			double num = r;
+			bool flag = g > num;
+			if (flag)
+			{
+				num = g;
+			}
+			bool flag2 = b > num;
+			if (flag2)
+			{
+				num = b;
+			}
+			double num2 = r;
+			bool flag3 = g < num2;
+			if (flag3)
+			{
+				num2 = g;
+			}
+			bool flag4 = b < num2;
+			if (flag4)
+			{
+				num2 = b;
+			}
+			double num3 = num - num2;
+			bool flag5 = num3 > 0.0;
+			if (flag5)
+			{
+				bool flag6 = num == r;
+				if (flag6)
+				{
+					num3 = (g - b) / num3;
+					bool flag7 = num3 < 0.0;
+					if (flag7)
+					{
+						// Wraps the red sector into 0 to 6 before it is divided by 6 below.
+						num3 += 6.0;
+					}
+				}
+				else
+				{
+					bool flag8 = num == g;
+					if (flag8)
+					{
+						num3 = 2.0 + (b - r) / num3;
+					}
+					else
+					{
+						num3 = 4.0 + (r - g) / num3;
+					}
+				}
+			}
+			num3 /= 6.0;
+			double num4 = num - num2;
+			// For black, max is 0, so saturation stays at the range, which is also 0, and no
+			// division by zero happens.
+			bool flag9 = num != 0.0;
+			if (flag9)
+			{
+				num4 /= num;
+			}
+			double value4 = num;
+			return new MyMath.HsvColor
+			{
+				H = num3, 
+				S = num4, 
+				V = value4
+			};
+		}
+	}
+	internal class ColorManager
+	{
+		/// <summary>
+		/// Negative hues are mirrored, e.g. -0.25 becomes 0.25, not 0.75.
+		/// </summary>
+		public static Color HsvToRgb(double h, double s, double v)
+		{
+			bool flag = h < 0.0;
+			if (flag)
+			{
+				h = -h % 1.0;
+			}
+			bool flag2 = h > 1.0;
+			if (flag2)
+			{
+				h %= 1.0;
+			}
+			bool flag3 = s < 0.0;
+			if (flag3)
+			{
+				s = 0.0;
+			}
+			else
+			{
+				bool flag4 = s > 1.0;
+				if (flag4)
+				{
+					s = 1.0;
+				}
+			}
+			bool flag5 = v < 0.0;
+			if (flag5)
+			{
+				v = 0.0;
+			}
+			else
+			{
+				bool flag6 = v > 1.0;
+				if (flag6)
+				{
+					v = 1.0;
+				}
+			}
+			double num = v;
+			double num2 = v;
+			double num3 = v;
+			h *= 6.0;
+			// h of exactly 1 gives sector 6, which the default case treats like sector 0.
+			int num4 = (int)h;
+			double num5 = h - (double)num4;
+			switch (num4)
+			{
+			case 0:
+			default:
+				num2 *= 1.0 - s * (1.0 - num5);
+				num3 *= 1.0 - s;
+				break;
+			case 1:
+				num *= 1.0 - s * num5;
+				num3 *= 1.0 - s;
+				break;
+			case 2:
+				num *= 1.0 - s;
+				num3 *= 1.0 - s * (1.0 - num5);
+				break;
+			case 3:
+				num *= 1.0 - s;
+				num2 *= 1.0 - s * num5;
+				break;
+			case 4:
+				num *= 1.0 - s * (1.0 - num5);
+				num2 *= 1.0 - s;
+				break;
+			case 5:
+				num2 *= 1.0 - s;
+				num3 *= 1.0 - s * num5;
+				break;
+			}
+			// Subtracting 0.5 before the truncation means 1.0 maps to 254, not 255; 0 gives -0.5,
+			// which truncates to 0.
+			return Color.FromArgb((int)(num * 255.0 - 0.5), (int)(num2 * 255.0 - 0.5), (int)(num3 * 255.0 - 0.5));
+		}
+	}
+	public static class Lanczos
+	{
+		public static double NormalizedSinc(double x)
+		{
+			if (x == 0.0)
+			{
+				return 1.0;
+			}
+			return Math.Sin(x * Math.PI) / (x * Math.PI);
+		}
+
+		public static double LanczosKernel(double x, int a)
+		{
+			if (x == 0.0)
+			{
+				return 1.0;
+			}
+			return (double)a * Math.Sin(x * Math.PI) * Math.Sin(x * Math.PI / (double)a) / Math.Pow(x * Math.PI, 2.0);
+		}
+
+		/// <summary>
+		/// Taps whose index falls outside s are skipped silently by the empty catch.
+		/// </summary>
+		public static double Resample(double x, double[] s, int a)
+		{
+			double num = x % 1.0;
+			double num2 = 0.0;
+			for (int i = 0; i < a * 2; i++)
+			{
+				int index = (int)x - a + 1 + i;
+				try
+				{
+					num2 += s[index] * Lanczos.LanczosKernel(num - (double)(-(double)a + 1 + i), a);
+				}
+				catch
+				{
+				}
+			}
+			return num2;
+		}
+	}
+	public static class FuncManager
+	{
+		/// <summary>
+		/// Returns the index of the first element not less than value, or Count if none is; the
+		/// list must be sorted and non-empty.
+		/// </summary>
+		private static int BinarySearch<T>(IList<T> list, T value)
+		{
+			bool flag = list == null;
+			if (flag)
+			{
+				throw new ArgumentNullException("list");
+			}
+			Comparer<T> @default = Comparer<T>.Default;
+			int num = 0;
+			int num2 = list.Count - 1;
+			while (num < num2)
+			{
+				int num3 = (num2 + num) / 2;
+				bool flag2 = @default.Compare(list[num3], value) < 0;
+				if (flag2)
+				{
+					num = num3 + 1;
+				}
+				else
+				{
+					// hi moves to mid - 1, so the loop can stop one slot early; the check after
+					// the loop moves the result forward when needed.
+					num2 = num3 - 1;
+				}
+			}
+			bool flag3 = @default.Compare(list[num], value) < 0;
+			if (flag3)
+			{
+				num++;
+			}
+			return num;
+		}
+		public static int FindFirstIndexGreaterThanOrEqualTo<T, U>(this SortedList<T, U> sortedList, T key)
+		{
+			return MyMath.FuncManager.BinarySearch<T>(sortedList.Keys, key);
+		}
+		public static Func<double, double> Compose(Func<double, double> f, Func<double, double> g)
+		{
+			return (double z) => g.Invoke(f.Invoke(z));
+		}
+		/// <summary>
+		/// Folds the functions from left to right: smaller[i] takes the minimum with f[i + 1],
+		/// otherwise the maximum. Mismatched or empty lists give the constant 0.
+		/// </summary>
+		public static Func<double, double> Compare(List<Func<double, double>> f, List<bool> smaller)
+		{
+			bool flag = f.Count != smaller.Count;
+			Func<double, double> result;
+			if (flag)
+			{
+				result = ((double z) => 0.0);
+			}
+			else
+			{
+				bool flag2 = f.Count == 0;
+				if (flag2)
+				{
+					result = ((double z) => 0.0);
+				}
+				else
+				{
+					bool flag3 = f.Count == 1;
+					if (flag3)
+					{
+						result = f[0];
+					}
+					else
+					{
+						result = delegate(double z)
+						{
+							double num = f[0].Invoke(z);
+							for (int i = 0; i < f.Count - 1; i++)
+							{
+								double num2 = f[i + 1].Invoke(z);
+								bool flag4 = smaller[i];
+								if (flag4)
+								{
+									bool flag5 = num > num2;
+									if (flag5)
+									{
+										num = num2;
+									}
+								}
+								else
+								{
+									bool flag6 = num < num2;
+									if (flag6)
+									{
+										num = num2;
+									}
+								}
+							}
+							return num;
+						};
+					}
+				}
+			}
+			return result;
+		}
+		public static Func<double, double> CompareLarge(Func<double, double> f, Func<double, double> g)
+		{
+			return delegate(double z)
+			{
+				double result = f.Invoke(z);
+				double result2 = g.Invoke(z);
+				bool flag = result > result2;
+				double result3;
+				if (flag)
+				{
+					result3 = result;
+				}
+				else
+				{
+					result3 = result2;
+				}
+				return result3;
+			};
+		}
+		public static Func<double, double> CompareSmall(Func<double, double> f, Func<double, double> g)
+		{
+			return delegate(double z)
+			{
+				double result = f.Invoke(z);
+				double result2 = g.Invoke(z);
+				bool flag = result < result2;
+				double result3;
+				if (flag)
+				{
+					result3 = result;
+				}
+				else
+				{
+					result3 = result2;
+				}
+				return result3;
+			};
+		}
+		/// <summary>
+		/// Between jointMinX and jointMaxX the result blends linearly from f to g; the two bounds
+		/// must differ or the blend divides by zero.
+		/// </summary>
+		public static Func<double, double> Join(Func<double, double> f, Func<double, double> g, double jointMinX, double jointMaxX)
+		{
+			return delegate(double z)
+			{
+				double result;
+				if (z < jointMinX)
+				{
+					result = f.Invoke(z);
+				}
+				else
+				{
+					if (z > jointMaxX)
+					{
+						result = g.Invoke(z);
+					}
+					else
+					{
+						result = f.Invoke(z) * (jointMaxX - z) / (jointMaxX - jointMinX) + g.Invoke(z) * (z - jointMinX) / (jointMaxX - jointMinX);
+					}
+				}
+				return result;
+			};
+		}
+		/// <summary>
+		/// Linear interpolation through sorted points, extrapolating outward from the first and
+		/// last segments. An empty list gives defaultValue, and a single point gives a constant.
+		/// </summary>
+		public static Func<double, double> GetLerpFromSortedList(SortedList<double, double> sortedList, double defaultValue)
+		{
+			return delegate(double z)
+			{
+				double result;
+				if (sortedList.Count < 1)
+				{
+					result = defaultValue;
+				}
+				else
+				{
+					if (sortedList.Count == 1)
+					{
+						result = sortedList.Values[0];
+					}
+					else
+					{
+						if (z <= sortedList.Keys[0])
+						{
+							result = (z - sortedList.Keys[0]) * (sortedList.Values[1] - sortedList.Values[0]) / (sortedList.Keys[1] - sortedList.Keys[0]) + sortedList.Values[0];
+						}
+						else
+						{
+							if (z > sortedList.Keys[sortedList.Count - 1])
+							{
+								result = (z - sortedList.Keys[sortedList.Count - 2]) * (sortedList.Values[sortedList.Count - 1] - sortedList.Values[sortedList.Count - 2]) / (sortedList.Keys[sortedList.Count - 1] - sortedList.Keys[sortedList.Count - 2]) + sortedList.Values[sortedList.Count - 2];
+							}
+							else
+							{
+								for (int i = 0; i < sortedList.Count - 1; i++)
+								{
+									bool flag = z > sortedList.Keys[i] && z <= sortedList.Keys[i + 1];
+									if (flag)
+									{
+										return (z - sortedList.Keys[i]) * (sortedList.Values[i + 1] - sortedList.Values[i]) / (sortedList.Keys[i + 1] - sortedList.Keys[i]) + sortedList.Values[i];
+									}
+								}
+								result = defaultValue;
+							}
+						}
+					}
+				}
+				return result;
+			};
+		}
+	}
+	public static class Bresenham
+	{
+		/// <summary>
+		/// Integer Bresenham-style plot of an ellipse with centre (x, y), semi-axes a and b, and
+		/// rotation angle in radians. Squares are widened to long so large radii do not overflow
+		/// int.
+		/// </summary>
+		public static List<Point> PlotRotatedEllipse(int x, int y, int a, int b, double angle)
+		{
+			List<Point> list = new List<Point>();
+			double value = (double)((long)a * (long)a);
+			double value2 = (double)((long)b * (long)b);
+			double value3 = Math.Sin(angle);
+			double value4 = (value - value2) * value3;
+			value = Math.Sqrt(value - value4 * value3);
+			value2 = Math.Sqrt(value2 + value4 * value3);
+			a = (int)(value + 0.5);
+			b = (int)(value2 + 0.5);
+			value4 = value4 * (double)a * (double)b / (value * value2);
+			// Passes a zero skew only when angle is 0 or the axes are equal, which falls back to
+			// the axis-aligned plotter.
+			list.AddRange(MyMath.Bresenham.PlotRotatedEllipseRect(x - a, y - b, x + a, y + b, (long)(4.0 * value4 * Math.Cos(angle))));
+			return list;
+		}
+
+		public static List<Point> PlotRotatedEllipseRect(int x0, int y0, int x1, int y1, long zd)
+		{
+			List<Point> list = new List<Point>();
+			int i = x1 - x0;
+			int j = y1 - y0;
+			float num = (float)((long)i * (long)j);
+			bool flag = zd == 0L;
+			List<Point> result;
+			if (flag)
+			{
+				result = MyMath.Bresenham.PlotEllipseRect(x0, y0, x1, y1);
+			}
+			else
+			{
+				bool flag2 = num != 0f;
+				if (flag2)
+				{
+					// Turns the skew into the fraction of the box at which each quarter arc meets
+					// the box edge.
+					num = (num - (float)zd) / (num + num);
+				}
+				i = (int)Math.Floor((double)((float)i * num) + 0.5);
+				j = (int)Math.Floor((double)((float)j * num) + 0.5);
+				list.AddRange(MyMath.Bresenham.PlotQuadRationalBezierSeg(x0, y0 + j, x0, y0, x0 + i, y0, 1.0 - (double)num));
+				list.AddRange(MyMath.Bresenham.PlotQuadRationalBezierSeg(x0, y0 + j, x0, y1, x1 - i, y1, (double)num));
+				list.AddRange(MyMath.Bresenham.PlotQuadRationalBezierSeg(x1, y1 - j, x1, y1, x1 - i, y1, 1.0 - (double)num));
+				list.AddRange(MyMath.Bresenham.PlotQuadRationalBezierSeg(x1, y1 - j, x1, y0, x0 + i, y0, (double)num));
+				result = list;
+			}
+			return result;
+		}
+
+		public static List<Point> PlotEllipseRect(int x0, int y0, int x1, int y1)
+		{
+			List<Point> list = new List<Point>();
+			long num = (long)Math.Abs(x1 - x0);
+			long num2 = (long)Math.Abs(y1 - y0);
+			// With an odd height the two centre rows are drawn separately, one row apart.
+			long num3 = num2 & 1L;
+			double num4 = 4.0 * (1.0 - (double)num) * (double)num2 * (double)num2;
+			double num5 = (double)(4L * (num3 + 1L) * num * num);
+			double num6 = num4 + num5 + (double)(num3 * num * num);
+			bool flag = x0 > x1;
+			if (flag)
+			{
+				x0 = x1;
+				x1 += (int)num;
+			}
+			bool flag2 = y0 > y1;
+			if (flag2)
+			{
+				y0 = y1;
+			}
+			y0 += (int)((num2 + 1L) / 2L);
+			y1 = (int)((long)y0 - num3);
+			num = 8L * num * num;
+			num3 = 8L * num2 * num2;
+			for (; ; )
+			{
+				list.Add(new Point(x1, y0));
+				list.Add(new Point(x0, y0));
+				list.Add(new Point(x0, y1));
+				list.Add(new Point(x1, y1));
+				double num7 = 2.0 * num6;
+				bool flag3 = 2.0 * num6 <= num5;
+				if (flag3)
+				{
+					y0++;
+					y1--;
+					num6 += (num5 += (double)num);
+				}
+				bool flag4 = num7 >= num4 || 2.0 * num6 > num5;
+				if (flag4)
+				{
+					x0++;
+					x1--;
+					num6 += (num4 += (double)num3);
+				}
+				bool flag5 = x0 <= x1;
+				if (!flag5)
+				{
+					break;
+				}
+			}
+			// Flat ellipses can end the main loop before reaching the tips; this loop finishes the
+			// tip pixels.
+			while (y0 - y1 <= num2)
+			{
+				list.Add(new Point(x0 - 1, y0));
+				list.Add(new Point(x1 + 1, y0++));
+				list.Add(new Point(x0 - 1, y1));
+				list.Add(new Point(x1 + 1, y1--));
+			}
+			return list;
+		}
+
+		/// <summary>
+		/// Points are returned in drawing order from (x0, y0) toward (x2, y2). The control point is
+		/// (x1, y1) and its weight is w.
+		/// </summary>
+		public static List<Point> PlotQuadRationalBezierSeg(int x0, int y0, int x1, int y1, int x2, int y2, double w)
+		{
+			List<Point> list = new List<Point>();
+			int num = x2 - x1;
+			int num2 = y2 - y1;
+			double num3 = (double)(x0 - x2);
+			double num4 = (double)(y0 - y2);
+			double num5 = (double)(x0 - x1);
+			double num6 = (double)(y0 - y1);
+			double num7 = num5 * (double)num2 + num6 * (double)num;
+			double num8 = num5 * (double)num2 - num6 * (double)num;
+			bool flag = num8 != 0.0 && w > 0.0;
+			if (flag)
+			{
+				// Starts from the end nearer the control point by swapping the end points when the
+				// far leg is the longer one.
+				bool flag2 = (long)num * (long)num + (long)num2 * (long)num2 > num5 * num5 + num6 * num6;
+				if (flag2)
+				{
+					x2 = x0;
+					x0 -= (int)num3;
+					y2 = y0;
+					y0 -= (int)num4;
+					num8 = -num8;
+				}
+				num5 = 2.0 * (4.0 * w * (double)num * num5 + num3 * num3);
+				num6 = 2.0 * (4.0 * w * (double)num2 * num6 + num4 * num4);
+				num = ((x0 < x2) ? 1 : -1);
+				num2 = ((y0 < y2) ? 1 : -1);
+				num7 = -2.0 * (double)num * (double)num2 * (2.0 * w * num7 + num3 * num4);
+				bool flag3 = num8 * (double)num * (double)num2 < 0.0;
+				if (flag3)
+				{
+					num5 = -num5;
+					num6 = -num6;
+					num7 = -num7;
+					num8 = -num8;
+				}
+				num3 = 4.0 * w * (double)(x1 - x0) * (double)num2 * num8 + num5 / 2.0 + num7;
+				num4 = 4.0 * w * (double)(y0 - y1) * (double)num * num8 + num6 / 2.0 + num7;
+				// Weights under 0.5 can overflow the error terms, so the curve is split at its
+				// middle and each half is drawn with weight (w + 1) / 2.
+				bool flag4 = w < 0.5;
+				if (flag4)
+				{
+					bool flag5 = num4 > num7 || num3 < num7;
+					if (flag5)
+					{
+						num8 = (w + 1.0) / 2.0;
+						w = Math.Sqrt(w);
+						num7 = 1.0 / (w + 1.0);
+						num = (int)Math.Floor(((double)x0 + 2.0 * w * (double)x1 + (double)x2) * num7 / 2.0 + 0.5);
+						num2 = (int)Math.Floor(((double)y0 + 2.0 * w * (double)y1 + (double)y2) * num7 / 2.0 + 0.5);
+						num3 = (double)((int)Math.Floor((w * (double)x1 + (double)x0) * num7 + 0.5));
+						num4 = (double)((int)Math.Floor(((double)y1 * w + (double)y0) * num7 + 0.5));
+						list.AddRange(MyMath.Bresenham.PlotQuadRationalBezierSeg(x0, y0, (int)num3, (int)num4, num, num2, num8));
+						num3 = Math.Floor((w * (double)x1 + (double)x2) * num7 + 0.5);
+						num4 = Math.Floor(((double)y1 * w + (double)y2) * num7 + 0.5);
+						list.AddRange(MyMath.Bresenham.PlotQuadRationalBezierSeg(num, num2, (int)num3, (int)num4, x2, y2, num8));
+						return list;
+					}
+				}
+				double y = num3 + num4 - num7;
+				do
+				{
+					list.Add(new Point(x0, y0));
+					bool flag6 = x0 == x2 && y0 == y2;
+					if (flag6)
+					{
+						return list;
+					}
+					x1 = ((2.0 * y > num4) ? 1 : 0);
+					y1 = ((2.0 * (y + num6) < -num4) ? 1 : 0);
+					bool flag7 = 2.0 * y < num3 || y1 != 0;
+					if (flag7)
+					{
+						y0 += num2;
+						num4 += num7;
+						y += num3 += num5;
+					}
+					bool flag8 = 2.0 * y <= num3 && x1 == 0;
+					if (flag8)
+					{
+						continue;
+					}
+					x0 += num;
+					num3 += num7;
+					y += num4 += num6;
+				}
+				while (num4 <= num7 && num3 >= num7);
+			}
+			// Draws whatever remains as a straight line, including degenerate or zero-weight
+			// curves.
+			list.AddRange(MyMath.Bresenham.PlotLine(x0, y0, x2, y2));
+			return list;
+		}
+		/// <summary>
+		/// Includes both end points. Each step moves x, y or both, so the diagonal of a 3 by 3
+		/// square gives 4 points.
+		/// </summary>
+		public static List<Point> PlotLine(int x0, int y0, int x1, int y1)
+		{
+			List<Point> list = new List<Point>();
+			int num = Math.Abs(x1 - x0);
+			int num2 = (x0 < x1) ? 1 : -1;
+			int num3 = -Math.Abs(y1 - y0);
+			int num4 = (y0 < y1) ? 1 : -1;
+			int num5 = num + num3;
+			while (true)
+			{
+				list.Add(new Point(x0, y0));
+				int num6 = 2 * num5;
+				bool flag = num6 >= num3;
+				if (flag)
+				{
+					bool flag2 = x0 == x1;
+					if (flag2)
+					{
+						break;
+					}
+					num5 += num3;
+					x0 += num2;
+				}
+				bool flag3 = num6 <= num;
+				if (flag3)
+				{
+					bool flag4 = y0 == y1;
+					if (flag4)
+					{
+						break;
+					}
+					num5 += num;
+					y0 += num4;
+				}
+			}
+			return list;
+		}
+	}
+	public static class BveMath
+	{
+		public static double G
+		{
+			get
+			{
+				return 9.80665;
+			}
+		}
+		public static double GearNoiseFreq(int teeth, double speed, double width)
+		{
+			bool flag = width == 0.0;
+			double result;
+			if (flag)
+			{
+				result = 0.0;
+			}
+			else
+			{
+				// Speed is divided by width before the constant is applied; a width of 0 returns 0
+				// instead of dividing by zero.
+				result = speed / width * (double)teeth * 88.17183847291003;
+			}
+			return result;
+		}
+		public static double LinearInterpolation(double x, double x1, double y1, double x2, double y2)
+		{
+			return y1 + (x - x1) / (x2 - x1) * (y2 - y1);
+		}
+	}
+}
