@@ -8,6 +8,7 @@ using System.IO;
 using System.Xml;
 using System.Xml.Serialization;
 using BveTool.MotornoiseAudition;
+using XmlSerializer = System.Xml.Serialization.XmlSerializer;
 
 #pragma warning disable 1591
 

@@ -6,6 +6,7 @@ namespace Bvets5
     {
         string path;
         CsvManager powerFreq, powerVol, brakeFreq, brakeVol;
+        public string Path => path; // PLACEHOLDER (issue 3)
 
         /// <summary>
         /// Only stores the path; the CSV fields stay null.

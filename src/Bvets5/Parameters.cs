@@ -8,6 +8,8 @@ namespace Bvets5
     {
         private string path;
         private MainCircuit mainCircuit;
+        public MainCircuit MainCircuit => mainCircuit; // PLACEHOLDER (issue 3)
+        public bool RegenerationLimitReadSuccess { get; set; }
 
         /// <summary>
         /// Only stores the path; nothing is parsed here.

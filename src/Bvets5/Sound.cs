@@ -7,6 +7,7 @@ namespace Bvets5
     {
         string path;
         List<string> run, motor;
+        public string Path => path; // PLACEHOLDER (issue 3)
 
 
 

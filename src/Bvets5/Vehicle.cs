@@ -21,6 +21,12 @@ namespace Bvets5
 
         public MotorNoise MotorNoise { get => motorNoise; set => motorNoise = value; }
         public Parameters Parameters { get => parameters; set => parameters = value; }
+        // PLACEHOLDER members (issue 3)
+        public enum Status { Error, FileNotFound, InvalidFileFormat, IsVehicleFile, IsTrainDatFile }
+        public static Status VerifyPath(string path) => throw new System.NotImplementedException();
+        public Sound Sound { get; set; }
+        public BveTool.MotornoiseAudition.SimulationOptions SimulationOptions { get; set; }
+        public double? RegenerationLimit { get; set; }
 
     }
 

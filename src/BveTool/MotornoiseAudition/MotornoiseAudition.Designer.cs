@@ -106,7 +106,7 @@ namespace BveTool.MotornoiseAudition
             this.menuStrip = new System.Windows.Forms.MenuStrip();
             this.fileToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.openToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.openRecentToolStripMenuItem = new BveTool.MotornoiseAudition.OpenRecentToolStripMenuItemOld();
+            this.openRecentToolStripMenuItem = new BveTool.OpenRecentToolStripMenuItemOld();
             this.reloadToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.fullReloadToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
@@ -119,9 +119,9 @@ namespace BveTool.MotornoiseAudition
             this.showStatusToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.spectrogramToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiRevealInExplorer = new System.Windows.Forms.ToolStripMenuItem();
-            this.tsmiRevealInExplorerVehicle = new BveTool.MotornoiseAudition.ToolStripMenuItemRevealInExplorer();
-            this.tsmiRevealInExplorerSound = new BveTool.MotornoiseAudition.ToolStripMenuItemRevealInExplorer();
-            this.tsmiRevealInExplorerMotorNoise = new BveTool.MotornoiseAudition.ToolStripMenuItemRevealInExplorer();
+            this.tsmiRevealInExplorerVehicle = new BveTool.ToolStripMenuItemRevealInExplorer();
+            this.tsmiRevealInExplorerSound = new BveTool.ToolStripMenuItemRevealInExplorer();
+            this.tsmiRevealInExplorerMotorNoise = new BveTool.ToolStripMenuItemRevealInExplorer();
             this.showPreferencesToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiTool = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiSendImageClipboard = new System.Windows.Forms.ToolStripMenuItem();

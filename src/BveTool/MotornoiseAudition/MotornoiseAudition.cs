@@ -8,6 +8,7 @@ using Bvets5.Parameter;
 using Garveria;
 using ExtendedControls;
 using BveTool.Properties;
+using Bvets5;
 
 
 
@@ -126,7 +127,7 @@ namespace BveTool.MotornoiseAudition
             };
 
             // (この位置で引数を処理)
-            if (args.Length != 0 && File.Exists(args[0]))
+            if (args.Length != 0 && System.IO.File.Exists(args[0]))
             {
                 string path = args[0];
                 Vehicle.Status status = Vehicle.VerifyPath(path);

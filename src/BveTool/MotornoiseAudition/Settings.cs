@@ -34,9 +34,9 @@ namespace BveTool.MotornoiseAudition
             try
             {
                 var appDir = Application.StartupPath;
-                XmlSerializer serializer;
+                System.Xml.Serialization.XmlSerializer serializer;
                 var settingsPath = appDir + Path.DirectorySeparatorChar + "MotornoiseAudition.Settings.xml";
-                serializer = new XmlSerializer(typeof(Settings));
+                serializer = new System.Xml.Serialization.XmlSerializer(typeof(Settings));
                 // DTDs are prohibited and no resolver is set, so the file cannot pull in external
                 // entities.
                 using (var sr = new StreamReader(settingsPath, Encoding.UTF8))
@@ -57,10 +57,10 @@ namespace BveTool.MotornoiseAudition
             try
             {
                 var appDir = Application.StartupPath;
-                XmlSerializer serializer;
+                System.Xml.Serialization.XmlSerializer serializer;
                 var settingsPath = appDir + Path.DirectorySeparatorChar + "MotornoiseAudition.Settings.xml";
 
-                serializer = new XmlSerializer(typeof(Settings));
+                serializer = new System.Xml.Serialization.XmlSerializer(typeof(Settings));
                 using (var sw = new StreamWriter(settingsPath, false, Encoding.UTF8))
                     serializer.Serialize(sw, this);
             }

@@ -99,8 +99,22 @@ namespace BveTool.OpenAL
         /// <summary>
         /// 使わない
         /// </summary>
-        public void LoadWave(List<string> wavPathList)
+        public void LoadWave(IEnumerable<string> wavPathList) => LoadWave(wavPathList.ToArray());
+
+        /// <summary>
+        /// Each stream is copied to a temporary file, which the path loader reads.
+        /// </summary>
+        public void LoadWave(IEnumerable<System.IO.Stream> streams)
         {
+            var paths = streams.Select(stream =>
+            {
+                if (stream == null) return "";
+                string tempPath = System.IO.Path.GetTempFileName();
+                using (var fs = System.IO.File.Create(tempPath)) stream.CopyTo(fs);
+                return tempPath;
+            }).ToArray();
+            LoadWave(paths);
+            foreach (var path in paths) if (path != "") System.IO.File.Delete(path);
         }
 
         public void LoadWave(string[] paths)
