@@ -7,6 +7,8 @@ namespace Bvets5
         string path;
         CsvManager powerFreq, powerVol, brakeFreq, brakeVol;
         public string Path => path; // PLACEHOLDER (issue 3)
+        public System.Collections.Generic.List<System.Collections.Generic.SortedList<double, double>> PowerFrequency, PowerVolume, BrakeFrequency, BrakeVolume;
+        public string PowerFrequencyPath, PowerVolumePath, BrakeFrequencyPath, BrakeVolumePath;
 
         /// <summary>
         /// Only stores the path; the CSV fields stay null.

@@ -8,6 +8,8 @@ namespace Bvets5
         string path;
         List<string> run, motor;
         public string Path => path; // PLACEHOLDER (issue 3)
+        public List<string> Motor => motor;
+        public List<string> Run => run;
 
 
 

@@ -27,6 +27,7 @@ namespace Bvets5
         public Sound Sound { get; set; }
         public BveTool.MotornoiseAudition.SimulationOptions SimulationOptions { get; set; }
         public double? RegenerationLimit { get; set; }
+        public void ReloadMotorNoise() => throw new System.NotImplementedException();
 
     }
 
