@@ -54,9 +54,9 @@ namespace BveTool.MotornoiseAudition {
                                                                                               Splice(startWaveDataR, endWaveDataR, overlap));
                     break;
                 case MotornoiseExportType.DecelAndAccel:
-                    accelWaveContainer = GenerateMotornoiseWavFile(exportParams, powerData, speedMin, speedMax, paths, regenerationLimit);
+                    accelWaveContainer = GenerateMotornoiseWavFile(exportParams, powerData, speedMin, speedMax, paths, 0);
                     reportProgress(0.5);
-                    decelWaveContainer = GenerateMotornoiseWavFile(exportParams, brakeData, speedMax, speedMin, paths, 0);
+                    decelWaveContainer = GenerateMotornoiseWavFile(exportParams, brakeData, speedMax, speedMin, paths, regenerationLimit);
 
                     startWaveDataL = accelWaveContainer.LeftWaveData;
                     startWaveDataR = accelWaveContainer.RightWaveData;

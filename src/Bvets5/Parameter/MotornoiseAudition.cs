@@ -43,8 +43,8 @@ namespace Bvets5.Parameter {
 		public Needle() { }
 	}
 }
-namespace MyFileIO {
-	struct WavHeader {
+namespace MotornoisePitchFlattener {
+	public struct WavHeader {
         public Byte[] riffID;
         public UInt32 size;
         public Byte[] wavID;
@@ -60,20 +60,26 @@ namespace MyFileIO {
         public UInt32 dataSize;
     }
 
-	class WavContainer {
-		WavHeader Header;
+	public class WaveContainer {
+		public WavHeader Header;
+		public List<short> LeftWaveData = new List<short>(), RightWaveData = new List<short>();
 		string fileName;
 		System.IO.MemoryStream listenStream;
 		System.Media.SoundPlayer player;
+		public WaveContainer() { }
+		public WaveContainer(string path) { Load(path); }
+		public WaveContainer(WavHeader header, List<short> left, List<short> right) {
+			Header = header; LeftWaveData = left; RightWaveData = right;
+		}
 		/// <summary>
-		/// The lch and rch lists are local, so the samples read here are dropped when Load returns.
+		/// Reads the samples into LeftWaveData and RightWaveData.
 		/// </summary>
 		public void Load( string file ) {
 			fileName = file;
 			Header = new WavHeader();
 
-            List<Int16> lch = new List<short>();
-            List<Int16> rch = new List<short>();
+            List<Int16> lch = LeftWaveData = new List<short>();
+            List<Int16> rch = RightWaveData = new List<short>();
 
             List<Int16>[] hoge = new List<short>[2];
             hoge[0] = new List<short>();
@@ -142,6 +148,22 @@ namespace MyFileIO {
 
 
             }
+		}
+
+
+		/// <summary>
+		/// Writes a 16-bit stereo PCM RIFF WAVE file at Header.sampleRate.
+		/// </summary>
+		public void Save(string path) {
+			int n = Math.Min(LeftWaveData.Count, RightWaveData.Count);
+			using (var bw = new BinaryWriter(File.Create(path))) {
+				bw.Write("RIFF".ToCharArray()); bw.Write((uint)(36 + n * 4));
+				bw.Write("WAVEfmt ".ToCharArray()); bw.Write(16u);
+				bw.Write((ushort)1); bw.Write((ushort)2); bw.Write(Header.sampleRate); bw.Write(Header.sampleRate * 4);
+				bw.Write((ushort)4); bw.Write((ushort)16);
+				bw.Write("data".ToCharArray()); bw.Write((uint)(n * 4));
+				for (int i = 0; i < n; i++) { bw.Write(LeftWaveData[i]); bw.Write(RightWaveData[i]); }
+			}
 		}
 
 
