@@ -37,6 +37,7 @@ namespace BveTool.MotornoiseAudition {
         internal void SwapAccelerationState(AccState state) => throw new NotImplementedException();
         public void Tick() => throw new NotImplementedException();
         public void WakeUpAudioTracks() => throw new NotImplementedException();
+        internal MotornoiseDataSet CreateDataSet(bool ignoreMutedTracks) => throw new NotImplementedException();
         internal void WaveFileExport(WaveExportParams p, Action<double> progress) => throw new NotImplementedException();
     }
     internal class PartialPlayParams { public double SpeedBegin, SpeedEnd; public int Direction; }

@@ -126,6 +126,10 @@ namespace BveTool.MotornoiseAudition
                 }
             };
 
+            spectrogramToolStripMenuItem.Click += delegate {
+                new SpectrogramForm { Owner = this, Dataset = main.CreateDataSet(false), RegenerationLimit = main.RegenerationLimit }.Show();
+            };
+
             // (この位置で引数を処理)
             if (args.Length != 0 && System.IO.File.Exists(args[0]))
             {
