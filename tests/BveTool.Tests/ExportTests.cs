@@ -1,0 +1,88 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
+using BveTool.MotornoiseAudition;
+using MotornoisePitchFlattener;
+using Xunit;
+
+namespace BveTool.Tests
+{
+    public class ExportTests
+    {
+        static readonly string Dir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../data/bve5");
+
+        // The sample vehicle's tables, set into MotornoiseData as export does.
+        static MotornoiseDataSet DataSet(double limit)
+        {
+            var v = new Bvets5.Vehicle(Path.Combine(Dir, "Vehicle.txt"));
+            var power = new MotornoiseData(AccState.Power) { AccelerationFunc = _ => 30 };
+            power.SetData(v.MotorNoise.PowerFrequency, v.MotorNoise.PowerVolume, 1);
+            var brake = new MotornoiseData(AccState.Brake) { AccelerationFunc = _ => -30 };
+            brake.SetData(v.MotorNoise.BrakeFrequency, v.MotorNoise.BrakeVolume, 1);
+            return new MotornoiseDataSet { Power = power, Brake = brake, RegenerationLimit = limit, AudioPaths = v.Sound.Motor };
+        }
+
+        [Fact]
+        public void WavRoundTrip()
+        {
+            var path = Path.GetTempFileName();
+            var left = new List<short> { 0, 1000, -32768, 32767 };
+            var right = new List<short> { 5, -5, 300, -300 };
+            new WaveContainer(new WavHeader { sampleRate = 44100 }, left, right).Save(path);
+            var w = new WaveContainer(path);
+            var h = w.Header;
+            Assert.Equal("RIFF WAVE fmt  data", string.Join(" ", new[] { h.riffID, h.wavID, h.fmtID, h.dataID }.Select(Encoding.ASCII.GetString)));
+            Assert.Equal(new object[] { 52u, 16u, (ushort)1, (ushort)2, 44100u, 176400u, (ushort)4, (ushort)16, 16u },
+                new object[] { h.size, h.fmtSize, h.format, h.channels, h.sampleRate, h.bytePerSec, h.blockSize, h.bit, h.dataSize });
+            Assert.Equal(60, new FileInfo(path).Length);
+            Assert.Equal(left, w.LeftWaveData);
+            Assert.Equal(right, w.RightWaveData);
+        }
+
+        [Theory]
+        [InlineData(0, 22050)]
+        [InlineData(0, 48000)]
+        [InlineData(1, 22050)]
+        [InlineData(1, 48000)]
+        [InlineData(2, 22050)]
+        [InlineData(2, 48000)]
+        [InlineData(3, 22050)]
+        [InlineData(3, 48000)]
+        public void ExportFollowsSpeedChange(int type, int rate)
+        {
+            var ds = DataSet(5);
+            var p = new WaveExportParams { ExportType = (MotornoiseExportType)type, SamplesPerSecond = rate, EndSpeed = 60, ExportPath = Path.GetTempFileName() };
+            var g = new MotornoiseWaveGenerator();
+            var c = g.ComputeSpeedChange(p, _ => { }, ds, rate);
+            // The combined directions lose one overlap at the join and one at the looped end.
+            int frames = c.PowerPoints.Count + c.BrakePoints.Count - (type >= 2 ? 2 * p.OverlapSamples : 0);
+            g.ExportAsWaveFile(p, _ => { }, ds);
+            var w = new WaveContainer(p.ExportPath);
+            Assert.Equal(new uint[] { (uint)rate, 2, 16 }, new uint[] { w.Header.sampleRate, w.Header.channels, w.Header.bit });
+            Assert.Equal(frames, w.LeftWaveData.Count);
+            Assert.Contains(w.LeftWaveData, s => s != 0);
+            File.Delete(p.ExportPath);
+        }
+
+        [Theory]
+        [InlineData(2)]
+        [InlineData(3)]
+        public void RegenerationLimitSilencesBrakingBelowIt(int type)
+        {
+            var ds = DataSet(30);
+            var p = new WaveExportParams { ExportType = (MotornoiseExportType)type, SamplesPerSecond = 22050, EndSpeed = 60, Overlap = 0 };
+            var g = new MotornoiseWaveGenerator();
+            var c = g.ComputeSpeedChange(p, _ => { }, ds, 22050);
+            // Speed per output frame, negative while braking.
+            var y = (type == 2 ? c.PowerPoints.Concat(c.BrakePoints) : c.BrakePoints.Concat(c.PowerPoints)).Select(pt => pt.Y).ToList();
+            var w = g.ExportAsWaveData(p, _ => { }, ds);
+            Assert.Equal(y.Count, w.LeftWaveData.Count);
+            Func<Func<float, bool>, bool> silent = at => Enumerable.Range(0, y.Count).Where(i => at(y[i])).All(i => w.LeftWaveData[i] == 0 && w.RightWaveData[i] == 0);
+            Assert.True(silent(s => s < 0 && s > -29));
+            Assert.False(silent(s => s >= 0 && s < 29));
+            Assert.False(silent(s => s < -31));
+        }
+    }
+}
