@@ -6,7 +6,7 @@ namespace Bvets5 {
     /// </summary>
     public struct MainCircuit {
         /// <summary>
-        /// 回生失効速度 [m/s] を返します。
+        /// 回生失効速度 [km/h] を返します。
         /// </summary>
         public double RegenerationLimit;
     }

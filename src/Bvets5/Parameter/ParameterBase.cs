@@ -70,6 +70,15 @@ namespace Bvets5.Parameter
             return value;
         }
         /// <summary>
+        /// Makes a path written in a file absolute against directory, backslashes taken as
+        /// separators; an empty path stays "".
+        /// </summary>
+        internal static string resolvePath(string directory, string file)
+        {
+            if (string.IsNullOrEmpty(file)) return "";
+            return new MyFileIO.FilePathManager().CombinePath(directory, file.Replace('\\', Path.DirectorySeparatorChar));
+        }
+        /// <summary>
         /// Runs from the base constructor before any derived constructor body, so derived fields
         /// set there are not yet assigned.
         /// </summary>
