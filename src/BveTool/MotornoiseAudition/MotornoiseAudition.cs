@@ -298,6 +298,7 @@ namespace BveTool.MotornoiseAudition
                         cpsNumericUpDown.Value = sopt.V1;
                         cpeNumericUpDown.Value = sopt.V2;
                         ccdNumericUpDown.Value = sopt.E;
+                        decelerationNumericUpDown.Value = sopt.Deceleration;
                     }
                     catch { }
 
