@@ -67,9 +67,10 @@ namespace BveTool {
             this.titleLabel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.versionLabel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.copyrightLabel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-            // versionLabel is AutoSize in the designer. Turning that off lets centre alignment
-            // span the fixed 280-pixel width.
+            // versionLabel is AutoSize in the designer, which kept its size above. Turning that off
+            // and sizing it again lets centre alignment span the fixed 280-pixel width.
             this.versionLabel.AutoSize = false;
+            this.versionLabel.Size = this.titleLabel.Size;
             // The text box has no room in the compact layout.
             this.textBox.Visible = false;
             AssemblyTitleAttribute asmTitle =
