@@ -169,7 +169,8 @@ namespace BveTool
 
 			for (int i = 0; i < listView.Items.Count; i++)
 			{
-				var itemView = listView.Items[i];
+				// items keeps track order, so a sorted list still shows each track's own values.
+				var itemView = items[i];
 
 				double freq = 0.0;
 				double vol = 0.0;
@@ -339,11 +340,11 @@ namespace BveTool
 			// state.
 			isUpdateNecessary = true;
 
-			// Indexes are positions in the list's current order, counted from the unchecked items.
+			// Indexes are track numbers (positions in items), whatever order the list is sorted in.
 			var indexes = new List<int>();
 			for (int i = 0; i < listView.Items.Count; i++)
 			{
-				var item = listView.Items[i];
+				var item = items[i];
 				if (item is null)
 				{
 					continue;

@@ -1,4 +1,7 @@
+using System;
+using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using BveTool.MotornoiseAudition;
@@ -39,6 +42,23 @@ namespace BveTool.Tests
                 var before = Pixels((Bitmap)picture.Image);
                 form.SetCurvePoints(new AccelerationParameter(2.5, 2.5, 20, 65, 2), 2);
                 Assert.False(before.SequenceEqual(Pixels((Bitmap)picture.Image)));
+            }
+        }
+
+        [Fact]
+        public void UncheckingARowOfASortedStatusListMutesThatRowsTrack()
+        {
+            var main = new MotornoiseAuditionMain(new Bitmap(800, 800), () => { }, new Control());
+            main.LoadVehicle(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../data/bve5/Vehicle.txt"));
+            using (var form = new StatusForm(main))
+            {
+                form.Show();
+                form.ReplaceListViewItems(main);
+                var list = form.Controls.OfType<ListView>().Single();
+                list.ListViewItemSorter = Comparer<object>.Create((a, b) => string.Compare(((ListViewItem)b).Text, ((ListViewItem)a).Text));
+                list.Items[0].Checked = false;
+                Assert.Equal("1", list.Items[0].Text);
+                Assert.Equal(new[] { 1 }, main.MutedMotornoiseIndexes);
             }
         }
 
