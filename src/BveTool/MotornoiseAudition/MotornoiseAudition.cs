@@ -121,7 +121,7 @@ namespace BveTool.MotornoiseAudition
                             graphMaxX,
                             graphMaxY
                         ))
-                            System.Windows.Forms.Clipboard.SetDataObject(new DataObject(DataFormats.Bitmap, clip_image), true);
+                            System.Windows.Forms.Clipboard.SetDataObject(new DataObject(DataFormats.Bitmap, new Bitmap(clip_image)), true); // a copy: Mono's X11 clipboard reads it when pasted
                     }
                 }
             };
