@@ -96,9 +96,6 @@ namespace BveTool.OpenAL
             GC.SuppressFinalize(this);
         }
 
-        /// <summary>
-        /// 使わない
-        /// </summary>
         public void LoadWave(IEnumerable<string> wavPathList) => LoadWave(wavPathList.ToArray());
 
         /// <summary>
