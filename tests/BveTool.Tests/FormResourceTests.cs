@@ -16,6 +16,7 @@ namespace BveTool.Tests
         [InlineData("BveTool.MotornoiseAudition.FormWaveExportConfig", "音声の書き出し", "Export audio")]
         [InlineData("BveTool.MotornoiseAudition.FormExportImageConfig", "画像の書き出し", "Export image")]
         [InlineData("BveTool.StatusForm", "状態", "Status")]
+        [InlineData("BveTool.MotornoiseAudition.AccelerationCurveForm", "加速度曲線", "Acceleration curve")]
         public void FormFindsItsResourcesInBothCultures(string typeName, string ja, string en)
         {
             var saved = Thread.CurrentThread.CurrentUICulture;
@@ -32,6 +33,37 @@ namespace BveTool.Tests
                 }
             }
             finally { Thread.CurrentThread.CurrentUICulture = saved; }
+        }
+
+        // The English export dialogs mark their ranges with the ASCII "~", not the full-width one.
+        [Fact]
+        public void EnglishExportDialogsUseAsciiRangeMark()
+        {
+            var saved = Thread.CurrentThread.CurrentUICulture;
+            try
+            {
+                Thread.CurrentThread.CurrentUICulture = new CultureInfo("en");
+                foreach (var (typeName, names) in new[] {
+                    ("BveTool.MotornoiseAudition.FormWaveExportConfig", new[] { "label1" }),
+                    ("BveTool.MotornoiseAudition.FormExportImageConfig", new[] { "label1", "label3" }) })
+                    using (var form = Create(typeName))
+                        foreach (var name in names)
+                            Assert.Equal("~", form.Controls.Find(name, true)[0].Text);
+            }
+            finally { Thread.CurrentThread.CurrentUICulture = saved; }
+        }
+
+        // The export dialog shows the kept "leave out muted tracks" value that the export uses.
+        [Fact]
+        public void ExportDialogShowsKeptIgnoreMutedTracks()
+        {
+            var kept = new WaveExportParams { IgnoreMutedTracks = true };
+            using (var form = new FormWaveExportConfig())
+            {
+                form.WavExportParams = kept;
+                Assert.True(((CheckBox)form.Controls.Find("checkBoxIgnoreMutedTracks", true)[0]).Checked);
+                Assert.True(kept.IgnoreMutedTracks);
+            }
         }
 
         static Form Create(string typeName)

@@ -66,6 +66,8 @@ namespace BveTool.MotornoiseAudition {
                     beginSpeedNud.ValueChanged += NumericUpDownValueChangeHandler;
                     endSpeedNud.ValueChanged += NumericUpDownValueChangeHandler;
                     overlapNud.ValueChanged += NumericUpDownValueChangeHandler;
+
+                    checkBoxIgnoreMutedTracks.Checked = value.IgnoreMutedTracks;
                 }
             }
         }
