@@ -60,7 +60,7 @@ namespace BveTool.OpenAL
         {
             // 停止する
             SoundStopAll();
-            if (!this.disposedValue)
+            if (!this.disposedValue && isEnabled)
             {
                 if (sources.Length > 0)
                 {
@@ -116,6 +116,7 @@ namespace BveTool.OpenAL
 
         public void LoadWave(string[] paths)
         {
+            if (!isEnabled) return;
             // trackLength drives the "All" methods, while checkTrackExistance uses buffers.Length;
             // both are set from the same count here.
             trackLength = paths.Length;
