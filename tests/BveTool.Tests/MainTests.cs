@@ -97,8 +97,7 @@ namespace BveTool.Tests
             Assert.Equal(0, main.TrackVolume(2, out _));
         }
 
-        [Fact]
-        public void EditingATableReloadsItAndRaisesTheEvent()
+        static string CopyData()
         {
             var dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             foreach (var f in Directory.GetFiles(Data, "*", SearchOption.AllDirectories))
@@ -106,6 +105,23 @@ namespace BveTool.Tests
                 Directory.CreateDirectory(Path.GetDirectoryName(dir + f.Substring(Data.Length)));
                 File.Copy(f, dir + f.Substring(Data.Length));
             }
+            return dir;
+        }
+
+        [Fact]
+        public void AMissingWavLeavesTheVehicleLoaded()
+        {
+            var dir = CopyData();
+            File.Delete(Path.Combine(dir, "Sound", "Motor1.wav"));
+            var main = Load(dir);
+            Directory.Delete(dir, true);
+            Assert.Equal(3, main.MotorWavPaths.Count);
+        }
+
+        [Fact]
+        public void EditingATableReloadsItAndRaisesTheEvent()
+        {
+            var dir = CopyData();
             var main = Load(dir);
             AccState? state = null;
             main.MotornoiseDefinitionFileUpdate += (s, e) => state = e.State;

@@ -83,11 +83,11 @@ namespace BveTool.DirectSound
         public void LoadWave(IEnumerable<String> wavPathList)
         {
             if (device == null) return;
-            // Empty paths become null entries so that buffer indices keep matching the path
-            // positions.
+            // Empty paths and missing files become null entries so that buffer indices keep
+            // matching the path positions.
             var streams = wavPathList.Select(path =>
             {
-                if (!String.IsNullOrEmpty(path))
+                if (!String.IsNullOrEmpty(path) && File.Exists(path))
                     return new FileStream(path,
                         FileMode.Open,
                         FileAccess.Read,
