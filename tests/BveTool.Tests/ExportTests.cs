@@ -39,6 +39,14 @@ namespace BveTool.Tests
             Assert.Equal(60, new FileInfo(path).Length);
             Assert.Equal(left, w.LeftWaveData);
             Assert.Equal(right, w.RightWaveData);
+
+            // The player's header reader steps over an odd-sized chunk and its pad byte.
+            var b = File.ReadAllBytes(path).ToList();
+            b.InsertRange(12, Encoding.ASCII.GetBytes("LIST\x3\0\0\0abc\0"));
+            b[4] += 12;
+            File.WriteAllBytes(path, b.ToArray());
+            var o = new BveTool.OpenAL.WaveHeader(path);
+            Assert.Equal(new long[] { 56, 16, 44100 }, new long[] { o.DataPos, o.dataSize, o.sampleRate });
         }
 
         [Theory]

@@ -126,13 +126,13 @@ namespace BveTool.OpenAL
                                 dataPos = fs.Position;
 
                                 //データチャンクは無視する
-                                fs.Seek((uint)subChankSizeTemp, System.IO.SeekOrigin.Current);
+                                fs.Seek((uint)subChankSizeTemp + (subChankSizeTemp & 1), System.IO.SeekOrigin.Current);
                             }
                             else // 認識できないチャンクはスキップ
                             {
-                                // Chunks are skipped by their declared size with no pad byte, so
-                                // an odd-sized chunk misaligns the next header.
-                                fs.Seek((uint)subChankSizeTemp, System.IO.SeekOrigin.Current);
+                                // Chunks are skipped by their declared size plus the pad byte
+                                // that follows an odd-sized chunk.
+                                fs.Seek((uint)subChankSizeTemp + (subChankSizeTemp & 1), System.IO.SeekOrigin.Current);
                             }
                         }
 
