@@ -56,7 +56,7 @@ namespace BveTool {
             }
         }
 
-        public bool GetArray(double[] x, double[] y) {
+        public bool GetArray(ref double[] x, ref double[] y) {
             if (buffer == null) {
                 return false;
             }

@@ -28,10 +28,12 @@ namespace BveTool {
                 buffer = null;
                 maxRow = 0;
                 maxColumn = 0;
+                maxIndex = 0;
                 return false;
             }
             buffer = new List<List<TableValue>>();
             //最大列数
+            maxColumn = 0;
             foreach (List<string> r in stringList) {
                 if (maxColumn < r.Count) { maxColumn = r.Count; }
             }
@@ -67,8 +69,8 @@ namespace BveTool {
         /// 速度の配列を取得する．パラメータ関数プロットで使う．
         /// </summary>
         public double[] GetSpeedArray(int index) {
-            // An index out of range returns null instead of throwing.
-            if (index < 0 || index >= buffer.Count) {
+            // An index out of range, or no table, returns null instead of throwing.
+            if (buffer == null || index < 0 || index >= buffer.Count) {
                 return null;
             }
             double[] a = new double[buffer[index].Count];
@@ -82,7 +84,7 @@ namespace BveTool {
         /// 指定されたインデックスの値の配列を取得する．パラメータ関数プロットで使う．
         /// </summary>
         public double[] GetValueArray(int index) {
-            if (index < 0 || index >= buffer.Count) {
+            if (buffer == null || index < 0 || index >= buffer.Count) {
                 return null;
             }
             double[] value = new double[buffer[index].Count];

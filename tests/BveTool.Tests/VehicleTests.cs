@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using BveTool.ParamLists;
 using Bvets5;
 using Ralletro.Ini;
 using Xunit;
@@ -83,6 +85,26 @@ namespace BveTool.Tests
             Assert.Equal(Path.Combine(dir, "Motor1.wav"), v.Sound.Motor[1]);
             Assert.Equal(Path.Combine(dir, "Run0.wav"), v.Sound.Run[0]);
             Directory.Delete(dir, true);
+        }
+
+        [Fact]
+        public void TableHoldersFollowTheirLatestTable()
+        {
+            var t = new TableValueHolder(new List<List<string>> { new List<string> { "0", "1", "2", "3" } });
+            t.RefleshBuffer(new List<List<string>> { new List<string> { "0", "1" } });
+            Assert.Equal(1, t.MaxIndex);
+            t.RefleshBuffer(null);
+            Assert.Equal(0, t[0][0].Speed);
+            Assert.Null(t.GetSpeedArray(0));
+            Assert.Null(new TableValueHolder(null).GetValueArray(0));
+
+            var v = new List<TableValue> { new TableValue(10.9, 1), new TableValue(10.2, 2) };
+            v.Sort();
+            Assert.Equal(10.2, v[0].Speed);
+
+            double[] x = null, y = null;
+            Assert.True(new GraphcelDataHolder(new List<List<string>> { new List<string> { "1", "2" } }).GetArray(ref x, ref y));
+            Assert.Equal(new[] { 1.0, 2.0 }, new[] { x[0], y[0] });
         }
 
         [Fact]

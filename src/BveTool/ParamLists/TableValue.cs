@@ -43,9 +43,7 @@ namespace BveTool.ParamLists
         {
             var t1 = this;
             var t2 = (TableValue)obj;
-            // The speed difference is truncated, so speeds less than 1 apart compare as equal,
-            // e.g. 10.2 and 10.9 give 0.
-            return (int)(t1.Speed - t2.Speed);
+            return t1.Speed.CompareTo(t2.Speed);
         }
     }
 }
