@@ -59,6 +59,8 @@ namespace BveTool.Tests
                 list.Items[0].Checked = false;
                 Assert.Equal("1", list.Items[0].Text);
                 Assert.Equal(new[] { 1 }, main.MutedMotornoiseIndexes);
+                main.Tick();
+                Assert.Equal("0.50", list.Items[1].SubItems[2].Text);
             }
         }
 
