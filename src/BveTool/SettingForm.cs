@@ -20,7 +20,7 @@ namespace BveTool {
             // Setting Value from code raises no Scroll event, so the handler is called by hand to
             // fill the label even when the value is rejected. 0.75 becomes 75; values outside 10
             // to 100 are ignored.
-            try { trackBarMasterVolume.Value = (int)(preferences.MasterVolume * 100); } catch {} finally { trackBarMasterVolume_Scroll(trackBarMasterVolume, EventArgs.Empty); }
+            try { trackBarMasterVolume.Value = (int)Math.Round(preferences.MasterVolume * 100); } catch {} finally { trackBarMasterVolume_Scroll(trackBarMasterVolume, EventArgs.Empty); }
 
             switch (preferences.AudioApi) {
             // Xaudio2 has no button of its own and is saved back as DirectSound.
