@@ -39,6 +39,8 @@ namespace BveTool.OpenAL
                 this.device = Alc.OpenDevice(null);
                 this.context = Alc.CreateContext(this.device, new int[] { });
                 Alc.MakeContextCurrent(this.context);
+                // Without a device OpenAL returns null handles instead of throwing.
+                if (this.device == IntPtr.Zero || this.context == ContextHandle.Zero) throw new InvalidOperationException();
 
                 isEnabled = true;
             }
@@ -117,6 +119,10 @@ namespace BveTool.OpenAL
         public void LoadWave(string[] paths)
         {
             if (!isEnabled) return;
+            // The previous load's sources and buffers are released first. OpenTK's
+            // AL.DeleteSources(int[]) deletes buffers instead, so the count overload is used.
+            if (sources.Length > 0) AL.DeleteSources(sources.Length, ref sources[0]);
+            if (buffers.Length > 0) AL.DeleteBuffers(buffers);
             // trackLength drives the "All" methods, while checkTrackExistance uses buffers.Length;
             // both are set from the same count here.
             trackLength = paths.Length;
