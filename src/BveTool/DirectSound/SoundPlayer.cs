@@ -95,14 +95,20 @@ namespace BveTool.DirectSound
                 else
                     return null;
             }).ToList();
-            // ストリームを読み込む
-            LoadWave(streams);
-            // ストリームをクローズする
-            foreach (var stream in streams)
+            try
             {
-                // Null entries from empty paths are skipped.
-                stream?.Close();
-                stream?.Dispose();
+                // ストリームを読み込む
+                LoadWave(streams);
+            }
+            finally
+            {
+                // ストリームをクローズする
+                foreach (var stream in streams)
+                {
+                    // Null entries from empty or missing paths are skipped.
+                    stream?.Close();
+                    stream?.Dispose();
+                }
             }
         }
 
