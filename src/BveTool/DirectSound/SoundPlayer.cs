@@ -83,11 +83,11 @@ namespace BveTool.DirectSound
         public void LoadWave(IEnumerable<String> wavPathList)
         {
             if (device == null) return;
-            // Empty paths become null entries so that buffer indices keep matching the path
-            // positions.
+            // Empty paths and missing files become null entries so that buffer indices keep
+            // matching the path positions.
             var streams = wavPathList.Select(path =>
             {
-                if (!String.IsNullOrEmpty(path))
+                if (!String.IsNullOrEmpty(path) && File.Exists(path))
                     return new FileStream(path,
                         FileMode.Open,
                         FileAccess.Read,
@@ -95,14 +95,20 @@ namespace BveTool.DirectSound
                 else
                     return null;
             }).ToList();
-            // ストリームを読み込む
-            LoadWave(streams);
-            // ストリームをクローズする
-            foreach (var stream in streams)
+            try
             {
-                // Null entries from empty paths are skipped.
-                stream?.Close();
-                stream?.Dispose();
+                // ストリームを読み込む
+                LoadWave(streams);
+            }
+            finally
+            {
+                // ストリームをクローズする
+                foreach (var stream in streams)
+                {
+                    // Null entries from empty or missing paths are skipped.
+                    stream?.Close();
+                    stream?.Dispose();
+                }
             }
         }
 
