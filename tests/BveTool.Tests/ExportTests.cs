@@ -84,5 +84,16 @@ namespace BveTool.Tests
             Assert.False(silent(s => s >= 0 && s < 29));
             Assert.False(silent(s => s < -31));
         }
+
+        // A first track without a sound (a missing [Motor] 0 entry) is left out of the mix.
+        [Fact]
+        public void ExportWithoutTheFirstSound()
+        {
+            var ds = DataSet(5);
+            ds.AudioPaths[0] = "";
+            var w = new MotornoiseWaveGenerator().ExportAsWaveData(new WaveExportParams { SamplesPerSecond = 22050 }, _ => { }, ds);
+            Assert.Equal(22050u, w.Header.sampleRate);
+            Assert.Contains(w.LeftWaveData, s => s != 0);
+        }
     }
 }

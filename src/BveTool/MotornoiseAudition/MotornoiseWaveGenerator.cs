@@ -355,9 +355,9 @@ namespace BveTool.MotornoiseAudition {
                 }
             });
 
-            // The first track must have loaded, because its header is the template. With 2
+            // The first track's header is the template, or an empty one if it did not load. With 2
             // channels at 16 bits, blockSize is 4 and bytePerSec is 48000 * 4 = 192000.
-            MotornoisePitchFlattener.WavHeader wavHeader = wavFiles[0].Header;
+            MotornoisePitchFlattener.WavHeader wavHeader = wavFiles[0] != null ? wavFiles[0].Header : new MotornoisePitchFlattener.WavHeader();
             wavHeader.bit = 16;
             wavHeader.channels = 2;
             wavHeader.sampleRate = (uint)samplesPerSecond;
