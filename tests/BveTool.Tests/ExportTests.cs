@@ -85,6 +85,17 @@ namespace BveTool.Tests
             Assert.False(silent(s => s < -31));
         }
 
+        // With the running noise the sample's mix passes the 16-bit range: it clips, not wraps.
+        [Fact]
+        public void LoudMixClipsAtFullScale()
+        {
+            var ds = DataSet(5);
+            ds.AudioPaths.Add(Path.Combine(Dir, "Sound", "Run0.wav"));
+            var l = new MotornoiseWaveGenerator().ExportAsWaveData(new WaveExportParams { SamplesPerSecond = 22050 }, _ => { }, ds).LeftWaveData;
+            Assert.Contains(l, s => s == short.MaxValue);
+            Assert.DoesNotContain(Enumerable.Range(1, l.Count - 1), i => Math.Abs(l[i] - l[i - 1]) > 32767);
+        }
+
         // A first track without a sound (a missing [Motor] 0 entry) is left out of the mix.
         [Fact]
         public void ExportWithoutTheFirstSound()

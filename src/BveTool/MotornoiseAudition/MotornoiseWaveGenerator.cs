@@ -364,7 +364,8 @@ namespace BveTool.MotornoiseAudition {
             wavHeader.blockSize = (ushort)(wavHeader.channels * wavHeader.bit / 8);
             wavHeader.bytePerSec = wavHeader.sampleRate * wavHeader.blockSize;
 
-            MotornoisePitchFlattener.WaveContainer resultWave = new MotornoisePitchFlattener.WaveContainer(wavHeader, resultWaveL.Select( elem => (short)elem).ToList(), resultWaveR.Select(elem => (short)elem).ToList());
+            // Sums beyond the 16-bit range are clipped to it.
+            MotornoisePitchFlattener.WaveContainer resultWave = new MotornoisePitchFlattener.WaveContainer(wavHeader, resultWaveL.Select( elem => (short)Math.Max(short.MinValue, Math.Min(short.MaxValue, elem))).ToList(), resultWaveR.Select(elem => (short)Math.Max(short.MinValue, Math.Min(short.MaxValue, elem))).ToList());
             return resultWave;
         }
     }
