@@ -66,6 +66,26 @@ namespace BveTool.Tests
             }
         }
 
+        // An export that throws is reported with an error box before the dialog closes.
+        [Fact]
+        public void FailedExportIsReported()
+        {
+            string shown = null;
+            using (var form = new FormWaveExportConfig { WavExportParams = new WaveExportParams { ExportPath = "/tmp/x.wav" } })
+            using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
+            {
+                form.ExportProcess += (s, e) => throw new System.IO.IOException();
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms)
+                        if (f != form) { shown = f.Text; f.Close(); return; }
+                };
+                form.Shown += (s, e) => { timer.Start(); ((Button)form.Controls.Find("exportButton", true)[0]).PerformClick(); };
+                form.ShowDialog();
+            }
+            Assert.Equal("エラー", shown);
+        }
+
         static Form Create(string typeName)
         {
             var type = typeof(SettingForm).Assembly.GetType(typeName);

@@ -114,8 +114,11 @@ namespace BveTool.MotornoiseAudition {
                     progressBar.Value = (int)(progressBar.Maximum * progress.Value);
                 }
             };
-            // The dialog closes after every run, whether it finished, failed or was cancelled.
+            // The dialog closes after every run, whether it finished, failed or was cancelled; a
+            // failed run shows its error first.
             exportBackgroundWorker.RunWorkerCompleted += (sdr, evt) => {
+                if (evt.Error != null)
+                    Garveria.MessageBox.ShowError("\"{0}\"の保存に失敗しました。", wavExportInfo.ExportPath);
                 ExportProcessFinished(this, EventArgs.Empty);
                 Close();
             };
