@@ -44,6 +44,7 @@ namespace BveTool.Tests
             Assert.True(main.MotorWavPaths.All(File.Exists));
             Assert.Equal(0.8, main.CurrentData.VolLerpList[0](80), 6);
             Assert.Equal(1.2, main.CurrentData.FreqLerpList[1](80), 6);
+            Assert.Equal(new[] { 0 }, main.CurrentData.GetActiveTrackIndexes(0)); // track 1 is silent at 0 km/h
             main.SwapAccelerationState(AccState.Brake);
             Assert.Equal(1.4, main.CurrentData.FreqLerpList[0](80), 6);
         }

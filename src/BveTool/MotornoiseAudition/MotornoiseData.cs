@@ -275,15 +275,15 @@ namespace BveTool.MotornoiseAudition
 			return result;
 		}
 		/// <summary>
-		/// 指定速度で音量が0以下になるトラックのインデックスを返す。
+		/// 指定速度で音量が0より大きくなるトラックのインデックスを返す。
 		/// </summary>
 		public List<int> GetActiveTrackIndexes(double speed)
 		{
 			List<int> result = new List<int>();
 			for (int length = this.VolLerpList.Count, i = 0; i < length; i++)
 			{
-				// Collects tracks whose volume at this speed is zero or below.
-				if (this.VolLerpList[i](speed) <= 0)
+				// Collects tracks whose volume at this speed is above zero.
+				if (this.VolLerpList[i](speed) > 0)
 				{
 					result.Add(i);
 				}
