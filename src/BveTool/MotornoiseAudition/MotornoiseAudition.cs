@@ -365,6 +365,7 @@ namespace BveTool.MotornoiseAudition
                     this.SetPreferences();
                 SetTitle();
 			}
+			settingForm.Dispose();
 		}
 
         private void SetTitle()
@@ -740,8 +741,8 @@ namespace BveTool.MotornoiseAudition
                 };
 
                 form.ShowDialog(this);
-                form.Dispose();
             }
+            form.Dispose();
         }
         private void exportImageToolStripMenuItem_Click(object sender, EventArgs e)
         {
