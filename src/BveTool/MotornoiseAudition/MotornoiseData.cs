@@ -69,6 +69,8 @@ namespace BveTool.MotornoiseAudition
 			this.maxIndex = 0;
 			this.freqLerpList = new List<Func<double, double>>();
 			this.volLerpList = new List<Func<double, double>>();
+			// The previous call's pens are released with the graph data they belong to.
+			foreach (var track in this.pointData) foreach (var graph in track) graph.Pen.Dispose();
 			this.pointData = new List<List<SimpleGraphData>>();
 			// Tracks beyond the shorter of the two lists are ignored.
 			for (int i = 0; i < Math.Min(freqData.Count, volData.Count); i++)
