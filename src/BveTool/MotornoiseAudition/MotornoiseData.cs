@@ -150,12 +150,12 @@ namespace BveTool.MotornoiseAudition
 			data[maxX] = referenceFunc(maxX);
 
 			// An audible start opens a segment at the first key.
-			if (data.Values[0] > 0 && data.Values[1] > 0)
+			if (data.Values[0] > 0)
 			{
 				keyList.Add(data.Keys[0]);
 			}
 
-			if (data.Values[data.Count - 2] > 0 && data.Values[data.Count - 1] > 0)
+			if (data.Values[data.Count - 1] > 0)
 			{
 				keyList.Add(data.Keys[data.Count - 1]);
 			}
