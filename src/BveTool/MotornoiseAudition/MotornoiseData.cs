@@ -69,6 +69,8 @@ namespace BveTool.MotornoiseAudition
 			this.maxIndex = 0;
 			this.freqLerpList = new List<Func<double, double>>();
 			this.volLerpList = new List<Func<double, double>>();
+			// The previous call's pens are released with the graph data they belong to.
+			foreach (var track in this.pointData) foreach (var graph in track) graph.Pen.Dispose();
 			this.pointData = new List<List<SimpleGraphData>>();
 			// Tracks beyond the shorter of the two lists are ignored.
 			for (int i = 0; i < Math.Min(freqData.Count, volData.Count); i++)
@@ -148,12 +150,12 @@ namespace BveTool.MotornoiseAudition
 			data[maxX] = referenceFunc(maxX);
 
 			// An audible start opens a segment at the first key.
-			if (data.Values[0] > 0 && data.Values[1] > 0)
+			if (data.Values[0] > 0)
 			{
 				keyList.Add(data.Keys[0]);
 			}
 
-			if (data.Values[data.Count - 2] > 0 && data.Values[data.Count - 1] > 0)
+			if (data.Values[data.Count - 1] > 0)
 			{
 				keyList.Add(data.Keys[data.Count - 1]);
 			}
@@ -275,15 +277,15 @@ namespace BveTool.MotornoiseAudition
 			return result;
 		}
 		/// <summary>
-		/// 指定速度で音量が0以下になるトラックのインデックスを返す。
+		/// 指定速度で音量が0より大きくなるトラックのインデックスを返す。
 		/// </summary>
 		public List<int> GetActiveTrackIndexes(double speed)
 		{
 			List<int> result = new List<int>();
 			for (int length = this.VolLerpList.Count, i = 0; i < length; i++)
 			{
-				// Collects tracks whose volume at this speed is zero or below.
-				if (this.VolLerpList[i](speed) <= 0)
+				// Collects tracks whose volume at this speed is above zero.
+				if (this.VolLerpList[i](speed) > 0)
 				{
 					result.Add(i);
 				}

@@ -355,16 +355,17 @@ namespace BveTool.MotornoiseAudition {
                 }
             });
 
-            // The first track must have loaded, because its header is the template. With 2
+            // The first track's header is the template, or an empty one if it did not load. With 2
             // channels at 16 bits, blockSize is 4 and bytePerSec is 48000 * 4 = 192000.
-            MotornoisePitchFlattener.WavHeader wavHeader = wavFiles[0].Header;
+            MotornoisePitchFlattener.WavHeader wavHeader = wavFiles[0] != null ? wavFiles[0].Header : new MotornoisePitchFlattener.WavHeader();
             wavHeader.bit = 16;
             wavHeader.channels = 2;
             wavHeader.sampleRate = (uint)samplesPerSecond;
             wavHeader.blockSize = (ushort)(wavHeader.channels * wavHeader.bit / 8);
             wavHeader.bytePerSec = wavHeader.sampleRate * wavHeader.blockSize;
 
-            MotornoisePitchFlattener.WaveContainer resultWave = new MotornoisePitchFlattener.WaveContainer(wavHeader, resultWaveL.Select( elem => (short)elem).ToList(), resultWaveR.Select(elem => (short)elem).ToList());
+            // Sums beyond the 16-bit range are clipped to it.
+            MotornoisePitchFlattener.WaveContainer resultWave = new MotornoisePitchFlattener.WaveContainer(wavHeader, resultWaveL.Select( elem => (short)Math.Max(short.MinValue, Math.Min(short.MaxValue, elem))).ToList(), resultWaveR.Select(elem => (short)Math.Max(short.MinValue, Math.Min(short.MaxValue, elem))).ToList());
             return resultWave;
         }
     }
