@@ -16,10 +16,12 @@ namespace Spectrogram
 		{
 			this.backgroundWorker = new BackgroundWorker();
 			this.backgroundWorker.WorkerSupportsCancellation = true;
+			this.backgroundWorker.WorkerReportsProgress = true;
 			this.backgroundWorker.DoWork += delegate(object s, DoWorkEventArgs e)
 			{
-				object argument = e.Argument;
-				e.Result = FlattenPitch(null, null, null, this.backgroundWorker, e);
+				// The argument holds the two channels, left then right, as the result does.
+				float[][] argument = (float[][])e.Argument;
+				e.Result = FlattenPitch(null, argument[0], argument[1], this.backgroundWorker, e);
 			};
 			this.backgroundWorker.ProgressChanged += delegate(object s, ProgressChangedEventArgs e)
 			{
