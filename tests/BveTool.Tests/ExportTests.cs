@@ -41,6 +41,50 @@ namespace BveTool.Tests
             Assert.Equal(right, w.RightWaveData);
         }
 
+        // A RIFF WAVE file of the given chunks; an odd-sized chunk is followed by its pad byte.
+        static string Riff(params (string Id, byte[] Body)[] chunks)
+        {
+            var ms = new MemoryStream();
+            var w = new BinaryWriter(ms);
+            w.Write(Encoding.ASCII.GetBytes("RIFF....WAVE"));
+            foreach (var c in chunks)
+            {
+                w.Write(Encoding.ASCII.GetBytes(c.Id));
+                w.Write(c.Body.Length);
+                w.Write(c.Body);
+                if (c.Body.Length % 2 == 1) w.Write((byte)0);
+            }
+            w.Seek(4, SeekOrigin.Begin);
+            w.Write((int)ms.Length - 8);
+            string path = Path.GetTempFileName();
+            File.WriteAllBytes(path, ms.ToArray());
+            return path;
+        }
+
+        static byte[] Fmt(ushort tag, ushort channels, ushort bits, params byte[] extension) =>
+            new[] { BitConverter.GetBytes(tag), BitConverter.GetBytes(channels), BitConverter.GetBytes(44100),
+                BitConverter.GetBytes(44100 * channels * bits / 8), BitConverter.GetBytes((ushort)(channels * bits / 8)),
+                BitConverter.GetBytes(bits), extension }.SelectMany(b => b).ToArray();
+
+        [Fact]
+        public void WaveReadersSkipOtherChunksAndReadExtendedFormats()
+        {
+            // Odd-sized LIST chunks before fmt and before data, and an 18-byte fmt chunk.
+            var data = new short[] { 100, -100, 200, -200 }.SelectMany(BitConverter.GetBytes).ToArray();
+            string path = Riff(("LIST", new byte[5]), ("fmt ", Fmt(1, 2, 16, 0, 0)), ("LIST", new byte[3]), ("data", data));
+            var w = new WaveContainer(path);
+            Assert.Equal(new short[] { 100, 200 }, w.LeftWaveData);
+            Assert.Equal(new short[] { -100, -200 }, w.RightWaveData);
+            using (var r = new Garveria.Wave.WaveDataReader(path))
+                Assert.Equal(new[] { 200 / 32768f, -200 / 32768f }, r.Read().Buffers.Select(b => b[1]));
+
+            // Extensible format (cbSize 22, valid bits, channel mask) whose sub-format GUID is IEEE float.
+            var ext = new byte[] { 22, 0, 32, 0, 4, 0, 0, 0, 3, 0, 0, 0, 0, 0, 0x10, 0, 0x80, 0, 0, 0xaa, 0, 0x38, 0x9b, 0x71 };
+            path = Riff(("fmt ", Fmt(0xfffe, 1, 32, ext)), ("data", BitConverter.GetBytes(0.25f)));
+            using (var r = new Garveria.Wave.WaveDataReader(path))
+                Assert.Equal(0.25f, r.Read().Buffers[0][0]);
+        }
+
         [Theory]
         [InlineData(0, 22050)]
         [InlineData(0, 48000)]

@@ -102,6 +102,12 @@ namespace MotornoisePitchFlattener {
                         Header.wavID = br.ReadBytes(4);
                         Header.fmtID = br.ReadBytes(4);
                         Header.fmtSize = br.ReadUInt32();
+                        // Chunks before fmt (e.g. LIST) are skipped with their padding byte.
+                        while( System.Text.Encoding.ASCII.GetString(Header.fmtID) != "fmt " ) {
+                            fs.Seek(Header.fmtSize + Header.fmtSize % 2, SeekOrigin.Current);
+                            Header.fmtID = br.ReadBytes(4);
+                            Header.fmtSize = br.ReadUInt32();
+                        }
 
 
                         Header.format = br.ReadUInt16();
@@ -111,11 +117,16 @@ namespace MotornoisePitchFlattener {
                         Header.blockSize = br.ReadUInt16();
                         Header.bit = br.ReadUInt16();
 
-                        // This assumes the data chunk comes right after a 16-byte fmt body.
-                        // fmtSize is read but never used to skip extra format bytes or other
-                        // chunks.
+                        // Format bytes past the 16 read above, and any chunks between fmt and
+                        // data, are skipped with their padding bytes.
+                        fs.Seek(Header.fmtSize + Header.fmtSize % 2 - 16, SeekOrigin.Current);
                         Header.dataID = br.ReadBytes(4);
                         Header.dataSize = br.ReadUInt32();
+                        while( System.Text.Encoding.ASCII.GetString(Header.dataID) != "data" ) {
+                            fs.Seek(Header.dataSize + Header.dataSize % 2, SeekOrigin.Current);
+                            Header.dataID = br.ReadBytes(4);
+                            Header.dataSize = br.ReadUInt32();
+                        }
                         // Only 16-bit stereo passes, which is why the loop below can assume two
                         // Int16 samples per frame. Any other format shows a warning and returns
                         // with no samples read.

@@ -59,11 +59,13 @@ namespace Garveria.Wave
                             WaveFormat format = new WaveFormat();
 
                             ushort formatTag = br.ReadUInt16();
-                            // The extensible format tag is read as PCM; its extra fields after the
-                            // 16-byte body are never read.
+                            // The extensible format takes its tag from the sub-format GUID at byte
+                            // 24 of the body, whose first two bytes hold the plain format code.
                             if (formatTag == 0xfffe)// 0xfffeは拡張
                             {
-                                format.FormatTag = WaveFormatTag.Pcm;
+                                fs.Position = riffChunk.Position + 24;
+                                format.FormatTag = (WaveFormatTag)br.ReadUInt16();
+                                fs.Position = riffChunk.Position + 2;
                             }
                             else
                             {
@@ -86,9 +88,9 @@ namespace Garveria.Wave
                             ChunkData = riffChunk; // チャンク [data]
                         }
 
-                        // Jumps to the end of each chunk using its declared size; odd-sized chunks
-                        // get no padding byte.
-                        fs.Seek(riffChunk.Position + riffChunk.Size, System.IO.SeekOrigin.Begin);
+                        // Jumps to the end of each chunk using its declared size, plus the padding
+                        // byte that follows an odd-sized chunk.
+                        fs.Seek(riffChunk.Position + riffChunk.Size + riffChunk.Size % 2, System.IO.SeekOrigin.Begin);
 
                     }
                     // Succeeds only when both an fmt chunk and a data chunk were found.
