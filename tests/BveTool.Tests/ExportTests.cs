@@ -85,6 +85,19 @@ namespace BveTool.Tests
                 Assert.Equal(0.25f, r.Read().Buffers[0][0]);
         }
 
+        [Fact]
+        public void FullScale32BitSampleAndUnevenLoopChannelsKeepTheirRange()
+        {
+            var ms = new MemoryStream();
+            var info = new Garveria.Wave.WaveInfo();
+            info.WaveFormat.BitsPerSample = 32;
+            new Garveria.Wave.WaveDataWriter().WriteWithBinaryWriter(ms, info, new[] { new[] { 1f } }).Flush();
+            Assert.Equal(int.MaxValue, BitConverter.ToInt32(ms.ToArray(), 44));
+            // Every channel is cut to the shortest one.
+            var loop = Garveria.Wave.AudioBufferUtils.CreateAlternateLoop(new[] { new[] { 1f, 2f, 3f }, new[] { 1f, 2f, 3f, 4f } });
+            Assert.Equal(new[] { 1f, 2f, 3f, 3f, 2f, 1f }, loop[1]);
+        }
+
         [Theory]
         [InlineData(0, 22050)]
         [InlineData(0, 48000)]

@@ -22,8 +22,8 @@ namespace Garveria.Wave
             for (int ch = 0; ch < channels; ch++)
             {
                 buffersNew[ch] = new float[lengthNew];
-                buffers[ch].CopyTo(buffersNew[ch], 0);
-                buffers[ch].CopyTo(buffersNew[ch], length);
+                Array.Copy(buffers[ch], 0, buffersNew[ch], 0, length);
+                Array.Copy(buffers[ch], 0, buffersNew[ch], length, length);
                 // Output is the clip followed by its mirror, so both ends meet at the same sample
                 // and the loop has no jump. Example: 1,2,3 becomes 1,2,3,3,2,1.
                 Array.Reverse(buffersNew[ch], length, length);

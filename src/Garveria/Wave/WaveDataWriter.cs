@@ -171,9 +171,9 @@ namespace Garveria.Wave
         }
         private void WriteSampleAs32BitPcm(BinaryWriter bw, float sample)
         {
-            // Scales by Int32.MaxValue, not 2^31 as the reader does. The int cast happens before
-            // the range checks, so an out-of-range value never reaches them.
-            int i = (int)(sample * Int32.MaxValue + 0.5);
+            // Scales by Int32.MaxValue, not 2^31 as the reader does. The value is held as a long
+            // so that one beyond the int range reaches the range checks.
+            long i = (long)(sample * Int32.MaxValue + 0.5);
             if (i < Int32.MinValue)
             {
                 bw.Write(Int32.MinValue);
