@@ -166,6 +166,7 @@ namespace MyGraphics
             // A new Bitmap replaces the old one, so holders of the previous Bitmap reference must
             // read the property again.
             this.bitmap = new Bitmap(w, h);
+            this.g.Dispose();
             this.g = Graphics.FromImage(this.bitmap);
 
             #region 伸縮後の幅に合わせてカーソルおよびカーブの座標補正
@@ -195,6 +196,11 @@ namespace MyGraphics
             // This must come after the rescaling above, which divides by the old width and height.
             this.width = w;
             this.height = h;
+            // Value-based curves and the cursor line take the rates of the new size, and the new
+            // Graphics gets the lower-left flip.
+            this.rateX = this.width / maxX;
+            this.rateY = this.height / maxY;
+            this.graphicsTransform();
 
             this.Draw();
         }
@@ -686,7 +692,7 @@ namespace MyGraphics
             {
                 this.maxX = value;
                 // Setting the Width property alone does not refresh rateX; it is recomputed only
-                // here and in the constructor. A value of zero gives an infinite rate.
+                // here, in ChangeSize and in the constructor. A value of zero gives an infinite rate.
                 this.rateX = this.width / value;
             }
         }

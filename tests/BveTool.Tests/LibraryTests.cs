@@ -13,6 +13,22 @@ namespace BveTool.Tests
     public class LibraryTests
     {
         [Fact]
+        public void GraphChangeSizeKeepsTheFlipAndTakesTheNewRates()
+        {
+            // A resized graph draws the value 1 on the row a graph made at the new size uses (about 20
+            // rows above the bottom), not near the top (no flip) or 10 rows higher (old rates).
+            Func<DrawGraph, int> row = g =>
+            {
+                g.AddCurve(Color.Red, new double[] { 10, 150 }, new double[] { 1, 1 });
+                g.Draw();
+                return Enumerable.Range(0, 80).Single(y => g.Bitmap.GetPixel(100, y).ToArgb() == Color.Red.ToArgb());
+            };
+            var resized = new DrawGraph(new Bitmap(160, 40)) { EnableGrid = false, EnableNums = false };
+            resized.ChangeSize(320, 80);
+            Assert.Equal(row(new DrawGraph(new Bitmap(320, 80))), row(resized));
+        }
+
+        [Fact]
         public void PitchFlattenerRunsOnTheGivenChannels()
         {
             var left = Enumerable.Range(0, 300).Select(i => (float)i).ToArray();
