@@ -49,10 +49,11 @@ namespace Bvets5
                 readTrainDat();
                 return;
             }
-            powerFreq = new CsvManager(PowerFrequencyPath);
-            powerVol = new CsvManager(PowerVolumePath);
-            brakeFreq = new CsvManager(BrakeFrequencyPath);
-            brakeVol = new CsvManager(BrakeVolumePath);
+            // Each table is read in the encoding its header names (UTF-8 without one).
+            powerFreq = new CsvManager(PowerFrequencyPath, HeaderManager.GetEncoding(PowerFrequencyPath).WebName);
+            powerVol = new CsvManager(PowerVolumePath, HeaderManager.GetEncoding(PowerVolumePath).WebName);
+            brakeFreq = new CsvManager(BrakeFrequencyPath, HeaderManager.GetEncoding(BrakeFrequencyPath).WebName);
+            brakeVol = new CsvManager(BrakeVolumePath, HeaderManager.GetEncoding(BrakeVolumePath).WebName);
             PowerFrequency = powerFreq.GetSortedLists();
             PowerVolume = powerVol.GetSortedLists();
             BrakeFrequency = brakeFreq.GetSortedLists();

@@ -75,7 +75,7 @@ namespace MyFileIO
                 // writing.
                 using (var fs = new System.IO.FileStream(filepath, System.IO.FileMode.Open,
                     System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite))
-                using (var sr = new System.IO.StreamReader(fs, System.Text.Encoding.GetEncoding("Shift_JIS")))
+                using (var sr = new System.IO.StreamReader(fs, System.Text.Encoding.GetEncoding(encoding)))
                 {
                     char lsep = '\t';	// default delim
                     // The extension check is case-sensitive, so ".CSV" falls back to the tab

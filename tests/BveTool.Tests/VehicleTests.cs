@@ -96,6 +96,15 @@ namespace BveTool.Tests
         }
 
         [Fact]
+        public void CsvManagerReadsUtf8ByDefault()
+        {
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".csv");
+            File.WriteAllText(path, "速度,1\n");
+            Assert.Equal("速度", new MyFileIO.CsvManager(path).ReadString(0, 0));
+            File.Delete(path);
+        }
+
+        [Fact]
         public void IniFileReadsSectionsKeysAndComments()
         {
             string path = Path.GetTempFileName();
