@@ -35,8 +35,8 @@ namespace Garveria
 
             if (fileDialog != null)
             {
-                // A non-empty InitialDirectory is taken to mean FileName holds the full path of an
-                // earlier selection.
+                // A non-empty InitialDirectory means a folder was set before; FileName then holds the
+                // full path of an earlier selection, or only a name that keeps that folder.
                 if (fileDialog.InitialDirectory == string.Empty)
                 {
                     // 初期フォルダが設定されていなかったら、ユーザーフォルダを指定
@@ -47,7 +47,8 @@ namespace Garveria
                 else
                 {
                     // ファイル選択が行われていたら、そのファイルがあるフォルダを保存しておく
-                    fileDialog.InitialDirectory = Path.GetDirectoryName(fileDialog.FileName);
+                    if (Path.IsPathRooted(fileDialog.FileName))
+                        fileDialog.InitialDirectory = Path.GetDirectoryName(fileDialog.FileName);
                     // Only the name is kept, so the folder comes from InitialDirectory and the
                     // previous name stays prefilled.
                     fileDialog.FileName = Path.GetFileName(fileDialog.FileName);

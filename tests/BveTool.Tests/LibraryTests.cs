@@ -48,5 +48,18 @@ namespace BveTool.Tests
             Assert.Equal(left.Take(299), result[0]);
             Assert.Equal(right.Take(299), result[1]);
         }
+
+        [Fact]
+        public void FileDialogPathKeepsTheFolderOfTheLastSelection()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "vehicles");
+            var d = new OpenFileDialog { InitialDirectory = dir, FileName = Path.Combine(dir, "Vehicle.txt") };
+            Garveria.FileDialogHelper.UpdateFileDialogPath(d);
+            Garveria.FileDialogHelper.UpdateFileDialogPath(d);
+            Assert.Equal(new[] { dir, "Vehicle.txt" }, new[] { d.InitialDirectory, d.FileName });
+            d.FileName = "";
+            Garveria.FileDialogHelper.UpdateFileDialogPath(d);
+            Assert.Equal(dir, d.InitialDirectory);
+        }
     }
 }
