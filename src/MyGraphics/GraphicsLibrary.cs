@@ -242,7 +242,8 @@ namespace MyGraphics
         
         public XorVerticalLine()
         {
-
+            // No column has been inverted yet, so the first draw erases nothing.
+            prevCursorLinePos = int.MinValue;
         }
 
         public double Value

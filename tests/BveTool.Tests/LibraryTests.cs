@@ -29,6 +29,17 @@ namespace BveTool.Tests
         }
 
         [Fact]
+        public void XorLineDrawsItsFirstPositionAndErasesNothing()
+        {
+            var bmp = new Bitmap(4, 2);
+            using (var gr = Graphics.FromImage(bmp)) gr.Clear(Color.Black);
+            new XorVerticalLine().DrawXorLine(bmp, 1);
+            Assert.Equal(Color.White.ToArgb(), bmp.GetPixel(0, 1).ToArgb());
+            new XorVerticalLine { Value = 2 }.DrawXorLine(bmp, 1);
+            Assert.Equal(new[] { Color.White.ToArgb(), Color.White.ToArgb() }, new[] { bmp.GetPixel(0, 1).ToArgb(), bmp.GetPixel(2, 1).ToArgb() });
+        }
+
+        [Fact]
         public void PitchFlattenerRunsOnTheGivenChannels()
         {
             var left = Enumerable.Range(0, 300).Select(i => (float)i).ToArray();
