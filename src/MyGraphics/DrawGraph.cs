@@ -241,6 +241,7 @@ namespace MyGraphics
             // XOR lines must come after the fill, grid and curves. Anything drawn later would
             // overwrite or half-invert them.
             this.drawXorLines();                                // リソースをいっぱい食っている
+            gridPen.Dispose(); fontBrush.Dispose(); numFont.Dispose(); bgBrush.Dispose();
 
             this.ImageUpdate(this, EventArgs.Empty);
             // Draw repainted the whole bitmap, so no inverted column is left. MinValue marks
@@ -291,6 +292,7 @@ namespace MyGraphics
             if (this.enableCurves)  this.newDrawCurves();
 
             if (this.enableCursors) this.newDrawCursors();
+            gridPen.Dispose(); fontBrush.Dispose(); numFont.Dispose(); bgBrush.Dispose();
 
             this.ImageUpdate(this, EventArgs.Empty);
             this.prevCursorLinePos = int.MinValue;
@@ -630,6 +632,7 @@ namespace MyGraphics
             // copy lands on row 0 of the bitmap. For example, with height 100, world 99 is row 0
             // and world -1 is row 100.
             this.g.DrawImage(tmpBitmap, pos, tmpBitmap.Height - 1, 1, -tmpBitmap.Height);
+            tmpBitmap.Dispose();
         }
 
         /// <summary>

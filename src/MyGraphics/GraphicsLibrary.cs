@@ -216,6 +216,7 @@ namespace MyGraphics
 
                 //Jpegで保存
                 saveImg.Save(path, ici, eps);
+                eps.Dispose();
                 return true;
             }
             catch
