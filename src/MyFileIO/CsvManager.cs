@@ -281,7 +281,8 @@ namespace MyFileIO
 
         private static bool checkLine(List<string> s)
         {
-            if (s.Count == 0) return true;
+            // The loader cuts a line at "#", so a comment line is left as a row of empty cells.
+            if (s.TrueForAll(c => c == "")) return true;
             if (s[0] == "#") return true;
             return false;
         }

@@ -239,9 +239,8 @@ namespace MyMath
 				num3 *= 1.0 - s * num5;
 				break;
 			}
-			// Subtracting 0.5 before the truncation means 1.0 maps to 254, not 255; 0 gives -0.5,
-			// which truncates to 0.
-			return Color.FromArgb((int)(num * 255.0 - 0.5), (int)(num2 * 255.0 - 0.5), (int)(num3 * 255.0 - 0.5));
+			// Adding 0.5 before the truncation rounds to nearest, so 1.0 maps to 255 and 0 to 0.
+			return Color.FromArgb((int)(num * 255.0 + 0.5), (int)(num2 * 255.0 + 0.5), (int)(num3 * 255.0 + 0.5));
 		}
 	}
 	public static class Lanczos
