@@ -75,7 +75,7 @@ namespace MyFileIO
                 // writing.
                 using (var fs = new System.IO.FileStream(filepath, System.IO.FileMode.Open,
                     System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite))
-                using (var sr = new System.IO.StreamReader(fs, System.Text.Encoding.GetEncoding("Shift_JIS")))
+                using (var sr = new System.IO.StreamReader(fs, System.Text.Encoding.GetEncoding(encoding)))
                 {
                     char lsep = '\t';	// default delim
                     // The extension check is case-sensitive, so ".CSV" falls back to the tab
@@ -281,7 +281,8 @@ namespace MyFileIO
 
         private static bool checkLine(List<string> s)
         {
-            if (s.Count == 0) return true;
+            // The loader cuts a line at "#", so a comment line is left as a row of empty cells.
+            if (s.TrueForAll(c => c == "")) return true;
             if (s[0] == "#") return true;
             return false;
         }

@@ -166,6 +166,7 @@ namespace MyGraphics
             // A new Bitmap replaces the old one, so holders of the previous Bitmap reference must
             // read the property again.
             this.bitmap = new Bitmap(w, h);
+            this.g.Dispose();
             this.g = Graphics.FromImage(this.bitmap);
 
             #region 伸縮後の幅に合わせてカーソルおよびカーブの座標補正
@@ -195,6 +196,11 @@ namespace MyGraphics
             // This must come after the rescaling above, which divides by the old width and height.
             this.width = w;
             this.height = h;
+            // Value-based curves and the cursor line take the rates of the new size, and the new
+            // Graphics gets the lower-left flip.
+            this.rateX = this.width / maxX;
+            this.rateY = this.height / maxY;
+            this.graphicsTransform();
 
             this.Draw();
         }
@@ -235,6 +241,7 @@ namespace MyGraphics
             // XOR lines must come after the fill, grid and curves. Anything drawn later would
             // overwrite or half-invert them.
             this.drawXorLines();                                // リソースをいっぱい食っている
+            gridPen.Dispose(); fontBrush.Dispose(); numFont.Dispose(); bgBrush.Dispose();
 
             this.ImageUpdate(this, EventArgs.Empty);
             // Draw repainted the whole bitmap, so no inverted column is left. MinValue marks
@@ -285,6 +292,7 @@ namespace MyGraphics
             if (this.enableCurves)  this.newDrawCurves();
 
             if (this.enableCursors) this.newDrawCursors();
+            gridPen.Dispose(); fontBrush.Dispose(); numFont.Dispose(); bgBrush.Dispose();
 
             this.ImageUpdate(this, EventArgs.Empty);
             this.prevCursorLinePos = int.MinValue;
@@ -624,6 +632,7 @@ namespace MyGraphics
             // copy lands on row 0 of the bitmap. For example, with height 100, world 99 is row 0
             // and world -1 is row 100.
             this.g.DrawImage(tmpBitmap, pos, tmpBitmap.Height - 1, 1, -tmpBitmap.Height);
+            tmpBitmap.Dispose();
         }
 
         /// <summary>
@@ -686,7 +695,7 @@ namespace MyGraphics
             {
                 this.maxX = value;
                 // Setting the Width property alone does not refresh rateX; it is recomputed only
-                // here and in the constructor. A value of zero gives an infinite rate.
+                // here, in ChangeSize and in the constructor. A value of zero gives an infinite rate.
                 this.rateX = this.width / value;
             }
         }

@@ -216,6 +216,7 @@ namespace MyGraphics
 
                 //Jpegで保存
                 saveImg.Save(path, ici, eps);
+                eps.Dispose();
                 return true;
             }
             catch
@@ -242,7 +243,8 @@ namespace MyGraphics
         
         public XorVerticalLine()
         {
-
+            // No column has been inverted yet, so the first draw erases nothing.
+            prevCursorLinePos = int.MinValue;
         }
 
         public double Value
