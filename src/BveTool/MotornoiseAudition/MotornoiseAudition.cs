@@ -260,9 +260,8 @@ namespace BveTool.MotornoiseAudition
                 case Vehicle.Status.IsVehicleFile:
                 case Vehicle.Status.IsTrainDatFile:
                     main.LoadVehicle(pathVehicle);
-                    // Only a regeneration limit that was actually read is applied. The assignment
-                    // throws if the value is outside the control's 0 to 999.9 range, and the empty
-                    // catch swallows that, leaving the old value.
+                    // Only a regeneration limit that was actually read is applied. NumericUpDownSafe
+                    // clamps a value outside the control's 0 to 999.9 range to that range.
                     if (main.Vehicle.Parameters.RegenerationLimitReadSuccess)
                         try
                         {
@@ -282,9 +281,8 @@ namespace BveTool.MotornoiseAudition
 
                     statusForm.ReplaceListViewItems(main);
                     SimulationOptions sopt = main.Vehicle.SimulationOptions;
-                    // The vehicle's simulation options override any saved recent-entry values. An
-                    // out-of-range value throws, which skips the remaining assignments without
-                    // reporting anything.
+                    // The vehicle's simulation options override any saved recent-entry values.
+                    // Out-of-range values are clamped to each control's range.
                     if (sopt != null)
                         try
                     {
