@@ -365,7 +365,8 @@ namespace BveTool.MotornoiseAudition {
             wavHeader.bytePerSec = wavHeader.sampleRate * wavHeader.blockSize;
 
             // Sums beyond the 16-bit range are clipped to it.
-            MotornoisePitchFlattener.WaveContainer resultWave = new MotornoisePitchFlattener.WaveContainer(wavHeader, resultWaveL.Select( elem => (short)Math.Max(short.MinValue, Math.Min(short.MaxValue, elem))).ToList(), resultWaveR.Select(elem => (short)Math.Max(short.MinValue, Math.Min(short.MaxValue, elem))).ToList());
+            Func<float, short> clip = elem => (short)Math.Max(short.MinValue, Math.Min(short.MaxValue, elem));
+            MotornoisePitchFlattener.WaveContainer resultWave = new MotornoisePitchFlattener.WaveContainer(wavHeader, resultWaveL.Select(clip).ToList(), resultWaveR.Select(clip).ToList());
             return resultWave;
         }
     }
