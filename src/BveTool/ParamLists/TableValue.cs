@@ -41,9 +41,7 @@ namespace BveTool.ParamLists
         /// <param name="obj">比較対象</param>
         public int CompareTo(object obj)
         {
-            var t1 = this;
-            var t2 = (TableValue)obj;
-            return t1.Speed.CompareTo(t2.Speed);
+            return Speed.CompareTo(((TableValue)obj).Speed);
         }
     }
 }
