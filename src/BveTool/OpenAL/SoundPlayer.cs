@@ -26,7 +26,7 @@ namespace BveTool.OpenAL
 
         WaveData[] waveDataArray = new WaveData[0];
 
-        int trackLength = 0;
+        int trackCount = 0;
 
         bool isEnabled = false;
 
@@ -123,25 +123,22 @@ namespace BveTool.OpenAL
             // AL.DeleteSources(int[]) deletes buffers instead, so the count overload is used.
             if (sources.Length > 0) AL.DeleteSources(sources.Length, ref sources[0]);
             if (buffers.Length > 0) AL.DeleteBuffers(buffers);
-            // trackLength drives the "All" methods, while checkTrackExistance uses buffers.Length;
+            // trackCount drives the "All" methods, while checkTrackExistance uses buffers.Length;
             // both are set from the same count here.
-            trackLength = paths.Length;
+            trackCount = paths.Length;
 
-            sources = AL.GenSources(trackLength);
-            buffers = new int[trackLength];
-            waveDataArray = new WaveData[trackLength];
+            sources = AL.GenSources(trackCount);
+            buffers = new int[trackCount];
+            waveDataArray = new WaveData[trackCount];
 
             // Steps per track: read file, create and fill a buffer, bind it to the source, then
             // make the source loop at no more than unit gain.
-            for(int i = 0; i < trackLength; i++)
+            for(int i = 0; i < trackCount; i++)
             {
-                //Start:1
                 waveDataArray[i] = loadWaveFile(paths[i]);
 
-                //Start:2,3
                 buffers[i] = createBuffer(waveDataArray[i]);
 
-                //Start:4
                 AL.BindBufferToSource(sources[i], buffers[i]);
                 AL.Source(sources[i], ALSourceb.Looping, true);
                 AL.Source(sources[i], ALSourcef.MaxGain, 1.0f);
@@ -257,8 +254,8 @@ namespace BveTool.OpenAL
 
         private void applyToAllTracks(Action<int> action)
         {
-            // With no files loaded trackLength is 0 and the action never runs.
-            for (int i = 0; i < trackLength; i++)
+            // With no files loaded trackCount is 0 and the action never runs.
+            for (int i = 0; i < trackCount; i++)
             {
                 action.Invoke(i);
             }

@@ -116,7 +116,7 @@ namespace BveTool.OpenAL
                                 if (fmtSize > 16)
                                 {
                                     //次のチャンクへジャンプ
-                                    fs.Seek((uint)(fmtSize - 16), System.IO.SeekOrigin.Current);
+                                    fs.Seek(fmtSize - 16, System.IO.SeekOrigin.Current);
                                 }
                             }
                             else if (checkTag(subChankIDTemp, "data")) //Dataチャンクの場合
@@ -126,13 +126,13 @@ namespace BveTool.OpenAL
                                 dataPos = fs.Position;
 
                                 //データチャンクは無視する
-                                fs.Seek((uint)subChankSizeTemp + (subChankSizeTemp & 1), System.IO.SeekOrigin.Current);
+                                fs.Seek(subChankSizeTemp + (subChankSizeTemp & 1), System.IO.SeekOrigin.Current);
                             }
                             else // 認識できないチャンクはスキップ
                             {
                                 // Chunks are skipped by their declared size plus the pad byte
                                 // that follows an odd-sized chunk.
-                                fs.Seek((uint)subChankSizeTemp + (subChankSizeTemp & 1), System.IO.SeekOrigin.Current);
+                                fs.Seek(subChankSizeTemp + (subChankSizeTemp & 1), System.IO.SeekOrigin.Current);
                             }
                         }
 
