@@ -43,29 +43,19 @@ namespace BveTool.MotornoiseAudition {
                     reportProgress(0.5);
                     var decelWaveContainer = GenerateMotornoiseWavFile(exportParams, brakeData, speedMax, speedMin, paths, regenerationLimit);
 
-                    List<short> startWaveDataL = accelWaveContainer.LeftWaveData;
-                    List<short> startWaveDataR = accelWaveContainer.RightWaveData;
-                    List<short> endWaveDataL = decelWaveContainer.LeftWaveData;
-                    List<short> endWaveDataR = decelWaveContainer.RightWaveData;
-
                     // Acceleration comes first, then braking. The header of the acceleration
                     // render is used for the joined result.
-                    waveContainer = new MotornoisePitchFlattener.WaveContainer(accelWaveContainer.Header, Splice(startWaveDataL, endWaveDataL, overlap),
-                                                                                              Splice(startWaveDataR, endWaveDataR, overlap));
+                    waveContainer = new MotornoisePitchFlattener.WaveContainer(accelWaveContainer.Header, Splice(accelWaveContainer.LeftWaveData, decelWaveContainer.LeftWaveData, overlap),
+                                                                                              Splice(accelWaveContainer.RightWaveData, decelWaveContainer.RightWaveData, overlap));
                     break;
                 case MotornoiseExportType.DecelAndAccel:
                     accelWaveContainer = GenerateMotornoiseWavFile(exportParams, powerData, speedMin, speedMax, paths, 0);
                     reportProgress(0.5);
                     decelWaveContainer = GenerateMotornoiseWavFile(exportParams, brakeData, speedMax, speedMin, paths, regenerationLimit);
 
-                    startWaveDataL = accelWaveContainer.LeftWaveData;
-                    startWaveDataR = accelWaveContainer.RightWaveData;
-                    endWaveDataL = decelWaveContainer.LeftWaveData;
-                    endWaveDataR = decelWaveContainer.RightWaveData;
-
                     // Braking comes first here, then acceleration.
-                    waveContainer = new MotornoisePitchFlattener.WaveContainer(accelWaveContainer.Header, Splice(endWaveDataL, startWaveDataL, overlap),
-                                                                                              Splice(endWaveDataR, startWaveDataR, overlap));
+                    waveContainer = new MotornoisePitchFlattener.WaveContainer(accelWaveContainer.Header, Splice(decelWaveContainer.LeftWaveData, accelWaveContainer.LeftWaveData, overlap),
+                                                                                              Splice(decelWaveContainer.RightWaveData, accelWaveContainer.RightWaveData, overlap));
                     break;
 
             }
@@ -277,13 +267,13 @@ namespace BveTool.MotornoiseAudition {
                     Func<double, double> getVol;
                     Func<double, double> getPitch;
 
-                    bool isFornt = false;
+                    bool usesFallbackCurves = false;
 
                     // A track with no curves gets a fallback: volume rises linearly to 1 at speed
                     // 90, and pitch is speed / 90. At speed 45 both are 0.5. Such tracks ignore
                     // regenerationLimit.
                     if (i >= motornoiseData.VolLerpList.Count || i >= motornoiseData.FreqLerpList.Count) {
-                        isFornt = true;
+                        usesFallbackCurves = true;
                         getVol = (double speed) => speed < 90 ? 0.011111111111111112 * speed : 1.0;
                         getPitch = (double speed) => speed / 90;
                     }
@@ -302,7 +292,7 @@ namespace BveTool.MotornoiseAudition {
 
                         // Below regenerationLimit the track is silent and its playback restarts
                         // from the first sample.
-                        if (!isFornt && speedTemp < regenerationLimit) {
+                        if (!usesFallbackCurves && speedTemp < regenerationLimit) {
                             posTemp = 0;
                             continue;
                         }
@@ -366,8 +356,7 @@ namespace BveTool.MotornoiseAudition {
 
             // Sums beyond the 16-bit range are clipped to it.
             Func<float, short> clip = elem => (short)Math.Max(short.MinValue, Math.Min(short.MaxValue, elem));
-            MotornoisePitchFlattener.WaveContainer resultWave = new MotornoisePitchFlattener.WaveContainer(wavHeader, resultWaveL.Select(clip).ToList(), resultWaveR.Select(clip).ToList());
-            return resultWave;
+            return new MotornoisePitchFlattener.WaveContainer(wavHeader, resultWaveL.Select(clip).ToList(), resultWaveR.Select(clip).ToList());
         }
     }
 }
