@@ -57,10 +57,10 @@ namespace Spectrogram
 		static object FlattenPitch(object options, float[] left, float[] right, BackgroundWorker worker, DoWorkEventArgs e)
 		{
 			float[] positions = GeneratePositions(options, left, right);
-			int i = positions.Length;
-			float[] array = new float[i];
-			float[] array2 = new float[i];
-			int num = 0;
+			int count = positions.Length;
+			float[] flattenedLeft = new float[count];
+			float[] flattenedRight = new float[count];
+			int quality = 0;
 			worker.ReportProgress(0);
 			for (int k = 0; k < 100; k++)
 			{
@@ -70,29 +70,29 @@ namespace Spectrogram
 					e.Result = null;
 					return null;
 				}
-				int j;
+				int sliceLength;
 				if (k < 99)
 				{
-					j = i / 100;
+					sliceLength = count / 100;
 				}
 				else
 				{
-					// Picks up the i % 100 samples that integer division dropped from the earlier
+					// Picks up the count % 100 samples that integer division dropped from the earlier
 					// slices.
-					j = i - 99 * (i / 100);
+					sliceLength = count - 99 * (count / 100);
 				}
-				for (int l = 0; l < j; l++)
+				for (int l = 0; l < sliceLength; l++)
 				{
-					int num2 = k * (i / 100) + l;
-					array[num2] = Resample(positions[num2], left, num);
-					array2[num2] = Resample(positions[num2], right, num);
+					int index = k * (count / 100) + l;
+					flattenedLeft[index] = Resample(positions[index], left, quality);
+					flattenedRight[index] = Resample(positions[index], right, quality);
 				}
 				worker.ReportProgress(k + 1);
 			}
 			return new float[][]
 			{
-				array,
-				array2
+				flattenedLeft,
+				flattenedRight
 			};
 		}
 
@@ -103,21 +103,21 @@ namespace Spectrogram
 		/// </summary>
 		private static float[] GeneratePositions(object options, float[] left, float[] right)
 		{
-			List<float> list = new List<float>();
-			float num = 400f;
-			float num2 = 400f;
-			float num3 = (num + num2) / 2f;
-			float num4 = 0f;
-			int num5 = Math.Min(left.Length, right.Length) - 1;
+			List<float> positions = new List<float>();
+			float startRate = 400f;
+			float endRate = 400f;
+			float meanRate = (startRate + endRate) / 2f;
+			float position = 0f;
+			int lastIndex = Math.Min(left.Length, right.Length) - 1;
 			do
 			{
-				list.Add(num4);
+				positions.Add(position);
 				// The step is the mean rate divided by the rate interpolated at the current
 				// fraction of the way through the source.
-				num4 += num3 / (1f * (num + (num2 - num) * (num4 / (float)num5)));
+				position += meanRate / (1f * (startRate + (endRate - startRate) * (position / lastIndex)));
 			}
-			while (!(num4 >= (float)num5));
-			return list.ToArray();
+			while (!(position >= lastIndex));
+			return positions.ToArray();
 		}
 
 		private static float Resample(float position, float[] wave, int quality)
@@ -132,10 +132,10 @@ namespace Spectrogram
 
 		private static float LinearResample(float position, float[] wave)
 		{
-			int num = (int)position;
+			int index = (int)position;
 			// Needs position + 1 to be a valid index; positions stay below the last shared index,
-			// so wave[num + 1] is in range.
-			return wave[num] + (wave[num + 1] - wave[num]) * (position - (float)num);
+			// so wave[index + 1] is in range.
+			return wave[index] + (wave[index + 1] - wave[index]) * (position - index);
 		}
 
 		/// <summary>
@@ -144,20 +144,20 @@ namespace Spectrogram
 		/// </summary>
 		public static float LanczosResample(float x, float[] s, int a)
 		{
-			int num = (int)x;
-			float num2 = x % 1f;
-			double num4 = 0.0;
+			int index = (int)x;
+			float fraction = x % 1f;
+			double sum = 0.0;
 			for (int i = 0; i < a * 2; i++)
 			{
 				try
 				{
-					num4 += (double)s[num - a + 1 + i] * GetLanczosKernel((double)num2 - (double)(-(double)a + 1 + i), a);
+					sum += s[index - a + 1 + i] * GetLanczosKernel(fraction - (-(double)a + 1 + i), a);
 				}
 				catch
 				{
 				}
 			}
-			return (float)num4;
+			return (float)sum;
 		}
 
 		public static double GetLanczosKernel(double x, int a)
@@ -166,7 +166,7 @@ namespace Spectrogram
 			{
 				return 1.0;
 			}
-			return (double)a * Math.Sin(x * Math.PI) * Math.Sin(x * Math.PI / (double)a) / Math.Pow(x * Math.PI, 2.0);
+			return a * Math.Sin(x * Math.PI) * Math.Sin(x * Math.PI / a) / Math.Pow(x * Math.PI, 2.0);
 		}
 	}
 }
