@@ -23,19 +23,19 @@ namespace MyFileIO
                     if (line1 == null || sr.ReadLine() == null)
                         return "";
 
-                    string[] ext1;
+                    string[] fields;
                     // The extension check is case-sensitive, so ".CSV" files return "".
                     if (Path.GetExtension(path) == ".csv")
-                        ext1 = line1.Split(',');
+                        fields = line1.Split(',');
                     else if (Path.GetExtension(path) == ".txt")
-                        ext1 = line1.Split('\t');
+                        fields = line1.Split('\t');
                     else
                         return "";
 
-                    string[] ext2;
+                    string[] headerParts;
                     try
                     {
-                        ext2 = ext1[0].Split(':');
+                        headerParts = fields[0].Split(':');
                     }
                     catch
                     {
@@ -44,7 +44,7 @@ namespace MyFileIO
 
                     try
                     {
-                        if (ext2[0].ToLower().IndexOf(header.ToLower()) == -1)
+                        if (headerParts[0].ToLower().IndexOf(header.ToLower()) == -1)
                             return "";
                     }
                     catch
@@ -56,7 +56,7 @@ namespace MyFileIO
                     {
                         // The name is only checked here; an unknown or missing name falls back to
                         // "UTF-8" rather than "".
-                        System.Text.Encoding.GetEncoding(ext2[1]);
+                        System.Text.Encoding.GetEncoding(headerParts[1]);
                     }
                     catch (System.IndexOutOfRangeException)
                     {
@@ -72,7 +72,7 @@ namespace MyFileIO
                     }
 
 
-                    return ext2[1];
+                    return headerParts[1];
                 }
             }
             catch
@@ -95,18 +95,18 @@ namespace MyFileIO
                     if (line1 == null || sr.ReadLine() == null)
                         return Encoding.UTF8;
 
-                    string[] ext1;
+                    string[] fields;
                     if (Path.GetExtension(path) == ".csv")
-                        ext1 = line1.Split(',');
+                        fields = line1.Split(',');
                     else if (Path.GetExtension(path) == ".txt")
-                        ext1 = line1.Split('\t');
+                        fields = line1.Split('\t');
                     else
-                        ext1 = new string[] { line1 };
+                        fields = new string[] { line1 };
 
-                    string[] ext2;
+                    string[] headerParts;
                     try
                     {
-                        ext2 = ext1[0].Split(':');
+                        headerParts = fields[0].Split(':');
                     }
                     catch
                     {
@@ -115,8 +115,8 @@ namespace MyFileIO
 
                     try
                     {
-                        if (ext2.Length > 1)
-                            System.Text.Encoding.GetEncoding(ext2[1]);
+                        if (headerParts.Length > 1)
+                            System.Text.Encoding.GetEncoding(headerParts[1]);
                         else
                             return Encoding.UTF8;
                     }
@@ -134,7 +134,7 @@ namespace MyFileIO
                     }
 
                     // The name was validated above, so this lookup succeeds for the same input.
-                    return Encoding.GetEncoding(ext2[1]);
+                    return Encoding.GetEncoding(headerParts[1]);
                 }
             }
             catch
