@@ -91,10 +91,10 @@ namespace MyFileIO
 
                         if (indexOfCommentOuts >= 0)
                             part = part.Remove(indexOfCommentOuts);
-                        string[] line = part.Split(new char[] { lsep });
-                        stringTable.Add(new List<string>(line));
+                        string[] cells = part.Split(new char[] { lsep });
+                        stringTable.Add(new List<string>(cells));
 
-                        maxColumn = Math.Max(maxColumn, line.Length);
+                        maxColumn = Math.Max(maxColumn, cells.Length);
                     }
                     maxRow = stringTable.Count;
                 }
@@ -319,13 +319,13 @@ namespace MyFileIO
                     parser.SetDelimiters(",");
                     while (parser.EndOfData == false)
                     {
-                        string[] comma = parser.ReadFields();
+                        string[] fields = parser.ReadFields();
                         // Only rows whose first field starts with "#" are dropped; a "#" later in
                         // the row is kept as data.
-                        if (!comma[0].StartsWith("#"))
+                        if (!fields[0].StartsWith("#"))
                         {
-                            if (maxCol < comma.Length) { maxCol = comma.Length; }
-                            allData.Add(comma);
+                            if (maxCol < fields.Length) { maxCol = fields.Length; }
+                            allData.Add(fields);
                         }
                     }
                 }
