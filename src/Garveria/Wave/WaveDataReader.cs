@@ -71,7 +71,7 @@ namespace Garveria.Wave
             float[][] result = new float[channelCount][];
             // Bytes per single sample. Example: block align 6 with 2 channels gives 3 bytes, i.e.
             // 24-bit.
-            int lengthCurrent = blockAlign / channelCount;
+            int bytesPerSample = blockAlign / channelCount;
             for (int ch = 0; ch < channelCount; ch++)
             {
                 result[ch] = new float[blockCount];
@@ -86,7 +86,7 @@ namespace Garveria.Wave
                     {
                         // Samples are interleaved, so reading channel by channel inside each frame
                         // keeps them in file order.
-                        bytes = binaryReader.ReadBytes(lengthCurrent);
+                        bytes = binaryReader.ReadBytes(bytesPerSample);
                         result[ch][i] = ReadAsFloat(bytes, waveFormat, 0);
                     }
                     catch
@@ -112,15 +112,15 @@ namespace Garveria.Wave
                         case 8:
                             // 8-bit PCM is unsigned with 128 as silence: 0 maps to -1.0 and 255
                             // maps to about 0.99.
-                            return ((float)(bytes[offset] - 128) / (float)128);
+                            return ((float)(bytes[offset] - 128) / 128);
                         case 16:
-                            return ((float)BitConverter.ToInt16(bytes, offset) / (float)0x8000);
+                            return ((float)BitConverter.ToInt16(bytes, offset) / 0x8000);
                         case 24:
                             // Rebuilds a signed 24-bit value from its low byte and the signed
                             // upper 16 bits, so the sign comes from the top byte.
-                            return ((float)((int)bytes[0] | (BitConverter.ToInt16(bytes, 1) << 8)) / (float)0x800000);
+                            return ((float)(bytes[0] | (BitConverter.ToInt16(bytes, 1) << 8)) / 0x800000);
                         case 32:
-                            return ((float)BitConverter.ToInt32(bytes, offset) / (float)0x80000000);
+                            return ((float)BitConverter.ToInt32(bytes, offset) / 0x80000000);
                     }
                     break;
                 case WaveFormatTag.IeeeFloat:
@@ -144,13 +144,13 @@ namespace Garveria.Wave
                     switch (format.BitsPerSample)
                     {
                         case 8:
-                            return (short)((int)bytes[offset] - 128 << 8);
+                            return (short)(bytes[offset] - 128 << 8);
                         case 16:
-                            return (short)BitConverter.ToInt16(bytes, offset);
+                            return BitConverter.ToInt16(bytes, offset);
                         case 24:
-                            return (short)BitConverter.ToInt16(bytes, offset + 1);
+                            return BitConverter.ToInt16(bytes, offset + 1);
                         case 32:
-                            return (short)BitConverter.ToInt16(bytes, offset + 2);
+                            return BitConverter.ToInt16(bytes, offset + 2);
                     }
                     break;
                 case WaveFormatTag.IeeeFloat:
