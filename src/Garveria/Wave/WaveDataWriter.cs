@@ -149,20 +149,20 @@ namespace Garveria.Wave
             int i = (int)(sample * 0x800000 + 0.5);
             if (i < -0x800000)
             {
-                Write(bw, -0x800000);
+                WriteInt24(bw, -0x800000);
                 return;
             }
             if (i > 0x7fffff)
             {
-                Write(bw, 0x7fffff);
+                WriteInt24(bw, 0x7fffff);
                 return;
             }
-            Write(bw, i);
+            WriteInt24(bw, i);
         }
         /// <summary>
         /// Writes a 24-bit little-endian value: the low byte, then the upper 16 bits as a short.
         /// </summary>
-        private void Write(BinaryWriter bw, int sample)
+        private void WriteInt24(BinaryWriter bw, int sample)
         {
             byte b0 = (byte)(sample & 0x000000ff);
             short s1 = (short)(sample >> 8);
