@@ -60,7 +60,7 @@ namespace BveTool.Tests
             var kept = new WaveExportParams { IgnoreMutedTracks = true };
             using (var form = new FormWaveExportConfig())
             {
-                form.WavExportParams = kept;
+                form.WaveExportParams = kept;
                 Assert.True(((CheckBox)form.Controls.Find("checkBoxIgnoreMutedTracks", true)[0]).Checked);
                 Assert.True(kept.IgnoreMutedTracks);
             }
@@ -71,7 +71,7 @@ namespace BveTool.Tests
         public void FailedExportIsReported()
         {
             string shown = null;
-            using (var form = new FormWaveExportConfig { WavExportParams = new WaveExportParams { ExportPath = "/tmp/x.wav" } })
+            using (var form = new FormWaveExportConfig { WaveExportParams = new WaveExportParams { ExportPath = "/tmp/x.wav" } })
             using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
             {
                 form.ExportProcess += (s, e) => throw new System.IO.IOException();

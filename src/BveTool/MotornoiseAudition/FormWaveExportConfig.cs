@@ -21,7 +21,7 @@ namespace BveTool.MotornoiseAudition {
         /// object. NumericUpDown.Value throws if the speeds fall outside 0 to 999 or the overlap
         /// outside 0 to 1.
         /// </summary>
-        internal WaveExportParams WavExportParams {
+        internal WaveExportParams WaveExportParams {
             get {
                 return wavExportInfo;
             }

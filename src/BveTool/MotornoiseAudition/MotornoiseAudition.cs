@@ -705,12 +705,11 @@ namespace BveTool.MotornoiseAudition
             FormWaveExportConfig form = new FormWaveExportConfig();
             if (exportParams == null)
                 exportParams = new WaveExportParams();
-            form.WavExportParams = exportParams;
+            form.WaveExportParams = exportParams;
 
             if (saveFileDialogAudio.InitialDirectory == string.Empty)
             {
-                string dPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
-                saveFileDialogAudio.InitialDirectory = dPath;
+                saveFileDialogAudio.InitialDirectory = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
                 System.Console.WriteLine(saveFileDialogAudio.InitialDirectory);
             }
             else
@@ -744,10 +743,9 @@ namespace BveTool.MotornoiseAudition
         }
         private void exportImageToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            string dPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
             if (saveFileDialogImage.InitialDirectory == string.Empty)
                 {
-                saveFileDialogImage.InitialDirectory = dPath;
+                saveFileDialogImage.InitialDirectory = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
                 System.Console.WriteLine(saveFileDialogImage.InitialDirectory);
             }
             else
@@ -791,8 +789,8 @@ namespace BveTool.MotornoiseAudition
 
                 // Pixels per graph unit on each axis. Example: 800 px wide over maxX 160 gives 5
                 // px per speed unit.
-                double blockWidth = (double)imageWidth / maxX;
-                double blockHeight = (double)imageHeight / maxY;
+                double blockWidth = imageWidth / maxX;
+                double blockHeight = imageHeight / maxY;
 
                 int rectX = (int)(region.X * blockWidth);
                 // Region coordinates are graph values with Y pointing up, while bitmap rows count

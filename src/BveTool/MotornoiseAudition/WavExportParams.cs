@@ -9,6 +9,6 @@ namespace BveTool.MotornoiseAudition {
         /// <summary>
         /// Truncated toward zero. For example, 48000 × 0.01 gives 480 crossfade samples.
         /// </summary>
-        public int OverlapSamples => (int)((double)SamplesPerSecond * Overlap);
+        public int OverlapSamples => (int)(SamplesPerSecond * Overlap);
     }
 }

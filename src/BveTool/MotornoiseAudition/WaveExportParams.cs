@@ -10,7 +10,7 @@ namespace BveTool.MotornoiseAudition {
         /// <summary>
         /// Crossfade length in samples, truncated. By default, 48000 × 0.01 seconds gives 480.
         /// </summary>
-        public int OverlapSamples => (int)((double)SamplesPerSecond * Overlap);
+        public int OverlapSamples => (int)(SamplesPerSecond * Overlap);
     }
     
 }
