@@ -96,7 +96,7 @@ namespace BveTool {
 
 
 
-        public static bool NullRow(List<TableValue> tv) {
+        public static bool HasValues(List<TableValue> tv) {
             if (tv == null) {
                 return false;
             }
