@@ -170,7 +170,7 @@ namespace MotornoisePitchFlattener {
 			using (var bw = new BinaryWriter(File.Create(path))) {
 				bw.Write("RIFF".ToCharArray()); bw.Write((uint)(36 + n * 4));
 				bw.Write("WAVEfmt ".ToCharArray()); bw.Write(16u);
-				bw.Write((ushort)1); bw.Write((ushort)2); bw.Write(Header.sampleRate); bw.Write(Header.sampleRate * 4);
+				bw.Write((ushort)BveTool.InterleavedWaveBuffer.WaveFormatTag.Pcm); bw.Write((ushort)2); bw.Write(Header.sampleRate); bw.Write(Header.sampleRate * 4);
 				bw.Write((ushort)4); bw.Write((ushort)16);
 				bw.Write("data".ToCharArray()); bw.Write((uint)(n * 4));
 				for (int i = 0; i < n; i++) { bw.Write(LeftWaveData[i]); bw.Write(RightWaveData[i]); }
