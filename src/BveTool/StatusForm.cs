@@ -229,11 +229,11 @@ namespace BveTool
 			var checks = items.Select(item => item.Checked).ToList();
 			items.Clear();
 
-			int num = 0;
+			int index = 0;
 			foreach (var path in main.MotorWavPaths)
 			{
 				var item = new ListViewItem();
-				item.Text = num.ToString();
+				item.Text = index.ToString();
 
 				item.SubItems.Add(Path.GetFileName(path));
 
@@ -245,9 +245,9 @@ namespace BveTool
 				// file name.
 				item.Tag = path;
 
-				if (num < checks.Count)
+				if (index < checks.Count)
 				{
-					item.Checked = checks[num];
+					item.Checked = checks[index];
 				}
 				else
 				{
@@ -257,7 +257,7 @@ namespace BveTool
 				item.Selected = false;
 
 				items.Add(item);
-				num++;
+				index++;
 			}
 			// 最後の要素は0.0km/hの機械音が指定されているはずなので、無効化しておく
 			items.RemoveAt(items.Count - 1);
