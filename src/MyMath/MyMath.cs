@@ -93,71 +93,61 @@ namespace MyMath
 			r /= 255.0;
 			g /= 255.0;
 			b /= 255.0;
-			double num = r;
-			bool flag = g > num;
-			if (flag)
+			double max = r;
+			if (g > max)
 			{
-				num = g;
+				max = g;
 			}
-			bool flag2 = b > num;
-			if (flag2)
+			if (b > max)
 			{
-				num = b;
+				max = b;
 			}
-			double num2 = r;
-			bool flag3 = g < num2;
-			if (flag3)
+			double min = r;
+			if (g < min)
 			{
-				num2 = g;
+				min = g;
 			}
-			bool flag4 = b < num2;
-			if (flag4)
+			if (b < min)
 			{
-				num2 = b;
+				min = b;
 			}
-			double num3 = num - num2;
-			bool flag5 = num3 > 0.0;
-			if (flag5)
+			double hue = max - min;
+			if (hue > 0.0)
 			{
-				bool flag6 = num == r;
-				if (flag6)
+				if (max == r)
 				{
-					num3 = (g - b) / num3;
-					bool flag7 = num3 < 0.0;
-					if (flag7)
+					hue = (g - b) / hue;
+					if (hue < 0.0)
 					{
 						// Wraps the red sector into 0 to 6 before it is divided by 6 below.
-						num3 += 6.0;
+						hue += 6.0;
 					}
 				}
 				else
 				{
-					bool flag8 = num == g;
-					if (flag8)
+					if (max == g)
 					{
-						num3 = 2.0 + (b - r) / num3;
+						hue = 2.0 + (b - r) / hue;
 					}
 					else
 					{
-						num3 = 4.0 + (r - g) / num3;
+						hue = 4.0 + (r - g) / hue;
 					}
 				}
 			}
-			num3 /= 6.0;
-			double num4 = num - num2;
+			hue /= 6.0;
+			double saturation = max - min;
 			// For black, max is 0, so saturation stays at the range, which is also 0, and no
 			// division by zero happens.
-			bool flag9 = num != 0.0;
-			if (flag9)
+			if (max != 0.0)
 			{
-				num4 /= num;
+				saturation /= max;
 			}
-			double value4 = num;
 			return new MyMath.HsvColor
 			{
-				H = num3, 
-				S = num4, 
-				V = value4
+				H = hue, 
+				S = saturation, 
+				V = max
 			};
 		}
 	}
@@ -168,79 +158,73 @@ namespace MyMath
 		/// </summary>
 		public static Color HsvToRgb(double h, double s, double v)
 		{
-			bool flag = h < 0.0;
-			if (flag)
+			if (h < 0.0)
 			{
 				h = -h % 1.0;
 			}
-			bool flag2 = h > 1.0;
-			if (flag2)
+			if (h > 1.0)
 			{
 				h %= 1.0;
 			}
-			bool flag3 = s < 0.0;
-			if (flag3)
+			if (s < 0.0)
 			{
 				s = 0.0;
 			}
 			else
 			{
-				bool flag4 = s > 1.0;
-				if (flag4)
+				if (s > 1.0)
 				{
 					s = 1.0;
 				}
 			}
-			bool flag5 = v < 0.0;
-			if (flag5)
+			if (v < 0.0)
 			{
 				v = 0.0;
 			}
 			else
 			{
-				bool flag6 = v > 1.0;
-				if (flag6)
+				if (v > 1.0)
 				{
 					v = 1.0;
 				}
 			}
-			double num = v;
-			double num2 = v;
-			double num3 = v;
+			double r = v;
+			double g = v;
+			double b = v;
 			h *= 6.0;
 			// h of exactly 1 gives sector 6, which the default case treats like sector 0.
-			int num4 = (int)h;
-			double num5 = h - (double)num4;
-			switch (num4)
+			int sector = (int)h;
+			double fraction = h - sector;
+			switch (sector)
 			{
 			case 0:
 			default:
-				num2 *= 1.0 - s * (1.0 - num5);
-				num3 *= 1.0 - s;
+				g *= 1.0 - s * (1.0 - fraction);
+				b *= 1.0 - s;
 				break;
 			case 1:
-				num *= 1.0 - s * num5;
-				num3 *= 1.0 - s;
+				r *= 1.0 - s * fraction;
+				b *= 1.0 - s;
 				break;
 			case 2:
-				num *= 1.0 - s;
-				num3 *= 1.0 - s * (1.0 - num5);
+				r *= 1.0 - s;
+				b *= 1.0 - s * (1.0 - fraction);
 				break;
 			case 3:
-				num *= 1.0 - s;
-				num2 *= 1.0 - s * num5;
+				r *= 1.0 - s;
+				g *= 1.0 - s * fraction;
 				break;
 			case 4:
-				num *= 1.0 - s * (1.0 - num5);
-				num2 *= 1.0 - s;
+				r *= 1.0 - s * (1.0 - fraction);
+				g *= 1.0 - s;
 				break;
 			case 5:
-				num2 *= 1.0 - s;
-				num3 *= 1.0 - s * num5;
+				g *= 1.0 - s;
+				b *= 1.0 - s * fraction;
 				break;
 			}
 			// Adding 0.5 before the truncation rounds to nearest, so 1.0 maps to 255 and 0 to 0.
-			return Color.FromArgb((int)(num * 255.0 + 0.5), (int)(num2 * 255.0 + 0.5), (int)(num3 * 255.0 + 0.5));
+			return Color.FromArgb((int)(r * 255.0 + 0.5), (int)(g * 255.0 + 0.5), (int)(b * 255.0 + 0.5));
 		}
 	}
 	public static class Lanczos
