@@ -244,7 +244,7 @@ namespace MyMath
 			{
 				return 1.0;
 			}
-			return (double)a * Math.Sin(x * Math.PI) * Math.Sin(x * Math.PI / (double)a) / Math.Pow(x * Math.PI, 2.0);
+			return a * Math.Sin(x * Math.PI) * Math.Sin(x * Math.PI / a) / Math.Pow(x * Math.PI, 2.0);
 		}
 
 		/// <summary>
@@ -252,20 +252,20 @@ namespace MyMath
 		/// </summary>
 		public static double Resample(double x, double[] s, int a)
 		{
-			double num = x % 1.0;
-			double num2 = 0.0;
+			double fraction = x % 1.0;
+			double sum = 0.0;
 			for (int i = 0; i < a * 2; i++)
 			{
 				int index = (int)x - a + 1 + i;
 				try
 				{
-					num2 += s[index] * Lanczos.LanczosKernel(num - (double)(-(double)a + 1 + i), a);
+					sum += s[index] * Lanczos.LanczosKernel(fraction - (-(double)a + 1 + i), a);
 				}
 				catch
 				{
 				}
 			}
-			return num2;
+			return sum;
 		}
 	}
 	public static class FuncManager
