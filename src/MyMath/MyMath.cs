@@ -276,35 +276,32 @@ namespace MyMath
 		/// </summary>
 		private static int BinarySearch<T>(IList<T> list, T value)
 		{
-			bool flag = list == null;
-			if (flag)
+			if (list == null)
 			{
 				throw new ArgumentNullException("list");
 			}
-			Comparer<T> @default = Comparer<T>.Default;
-			int num = 0;
-			int num2 = list.Count - 1;
-			while (num < num2)
+			Comparer<T> comparer = Comparer<T>.Default;
+			int lo = 0;
+			int hi = list.Count - 1;
+			while (lo < hi)
 			{
-				int num3 = (num2 + num) / 2;
-				bool flag2 = @default.Compare(list[num3], value) < 0;
-				if (flag2)
+				int mid = (hi + lo) / 2;
+				if (comparer.Compare(list[mid], value) < 0)
 				{
-					num = num3 + 1;
+					lo = mid + 1;
 				}
 				else
 				{
 					// hi moves to mid - 1, so the loop can stop one slot early; the check after
 					// the loop moves the result forward when needed.
-					num2 = num3 - 1;
+					hi = mid - 1;
 				}
 			}
-			bool flag3 = @default.Compare(list[num], value) < 0;
-			if (flag3)
+			if (comparer.Compare(list[lo], value) < 0)
 			{
-				num++;
+				lo++;
 			}
-			return num;
+			return lo;
 		}
 		public static int FindFirstIndexGreaterThanOrEqualTo<T, U>(this SortedList<T, U> sortedList, T key)
 		{
@@ -320,23 +317,20 @@ namespace MyMath
 		/// </summary>
 		public static Func<double, double> Compare(List<Func<double, double>> f, List<bool> smaller)
 		{
-			bool flag = f.Count != smaller.Count;
 			Func<double, double> result;
-			if (flag)
+			if (f.Count != smaller.Count)
 			{
 				result = ((double z) => 0.0);
 			}
 			else
 			{
-				bool flag2 = f.Count == 0;
-				if (flag2)
+				if (f.Count == 0)
 				{
 					result = ((double z) => 0.0);
 				}
 				else
 				{
-					bool flag3 = f.Count == 1;
-					if (flag3)
+					if (f.Count == 1)
 					{
 						result = f[0];
 					}
@@ -344,29 +338,26 @@ namespace MyMath
 					{
 						result = delegate(double z)
 						{
-							double num = f[0].Invoke(z);
+							double folded = f[0].Invoke(z);
 							for (int i = 0; i < f.Count - 1; i++)
 							{
-								double num2 = f[i + 1].Invoke(z);
-								bool flag4 = smaller[i];
-								if (flag4)
+								double next = f[i + 1].Invoke(z);
+								if (smaller[i])
 								{
-									bool flag5 = num > num2;
-									if (flag5)
+									if (folded > next)
 									{
-										num = num2;
+										folded = next;
 									}
 								}
 								else
 								{
-									bool flag6 = num < num2;
-									if (flag6)
+									if (folded < next)
 									{
-										num = num2;
+										folded = next;
 									}
 								}
 							}
-							return num;
+							return folded;
 						};
 					}
 				}
@@ -377,38 +368,36 @@ namespace MyMath
 		{
 			return delegate(double z)
 			{
-				double result = f.Invoke(z);
-				double result2 = g.Invoke(z);
-				bool flag = result > result2;
-				double result3;
-				if (flag)
+				double fValue = f.Invoke(z);
+				double gValue = g.Invoke(z);
+				double result;
+				if (fValue > gValue)
 				{
-					result3 = result;
+					result = fValue;
 				}
 				else
 				{
-					result3 = result2;
+					result = gValue;
 				}
-				return result3;
+				return result;
 			};
 		}
 		public static Func<double, double> CompareSmall(Func<double, double> f, Func<double, double> g)
 		{
 			return delegate(double z)
 			{
-				double result = f.Invoke(z);
-				double result2 = g.Invoke(z);
-				bool flag = result < result2;
-				double result3;
-				if (flag)
+				double fValue = f.Invoke(z);
+				double gValue = g.Invoke(z);
+				double result;
+				if (fValue < gValue)
 				{
-					result3 = result;
+					result = fValue;
 				}
 				else
 				{
-					result3 = result2;
+					result = gValue;
 				}
-				return result3;
+				return result;
 			};
 		}
 		/// <summary>
@@ -473,8 +462,7 @@ namespace MyMath
 							{
 								for (int i = 0; i < sortedList.Count - 1; i++)
 								{
-									bool flag = z > sortedList.Keys[i] && z <= sortedList.Keys[i + 1];
-									if (flag)
+									if (z > sortedList.Keys[i] && z <= sortedList.Keys[i + 1])
 									{
 										return (z - sortedList.Keys[i]) * (sortedList.Values[i + 1] - sortedList.Values[i]) / (sortedList.Keys[i + 1] - sortedList.Keys[i]) + sortedList.Values[i];
 									}
