@@ -750,9 +750,8 @@ namespace MyMath
 		}
 		public static double GearNoiseFreq(int teeth, double speed, double width)
 		{
-			bool flag = width == 0.0;
 			double result;
-			if (flag)
+			if (width == 0.0)
 			{
 				result = 0.0;
 			}
@@ -760,7 +759,7 @@ namespace MyMath
 			{
 				// Speed is divided by width before the constant is applied; a width of 0 returns 0
 				// instead of dividing by zero.
-				result = speed / width * (double)teeth * 88.17183847291003;
+				result = speed / width * teeth * 88.17183847291003;
 			}
 			return result;
 		}
