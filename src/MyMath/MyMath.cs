@@ -486,48 +486,46 @@ namespace MyMath
 		public static List<Point> PlotRotatedEllipse(int x, int y, int a, int b, double angle)
 		{
 			List<Point> list = new List<Point>();
-			double value = (double)((long)a * (long)a);
-			double value2 = (double)((long)b * (long)b);
-			double value3 = Math.Sin(angle);
-			double value4 = (value - value2) * value3;
-			value = Math.Sqrt(value - value4 * value3);
-			value2 = Math.Sqrt(value2 + value4 * value3);
-			a = (int)(value + 0.5);
-			b = (int)(value2 + 0.5);
-			value4 = value4 * (double)a * (double)b / (value * value2);
+			double xd = (long)a * (long)a;
+			double yd = (long)b * (long)b;
+			double sin = Math.Sin(angle);
+			double zd = (xd - yd) * sin;
+			xd = Math.Sqrt(xd - zd * sin);
+			yd = Math.Sqrt(yd + zd * sin);
+			a = (int)(xd + 0.5);
+			b = (int)(yd + 0.5);
+			zd = zd * a * b / (xd * yd);
 			// Passes a zero skew only when angle is 0 or the axes are equal, which falls back to
 			// the axis-aligned plotter.
-			list.AddRange(MyMath.Bresenham.PlotRotatedEllipseRect(x - a, y - b, x + a, y + b, (long)(4.0 * value4 * Math.Cos(angle))));
+			list.AddRange(MyMath.Bresenham.PlotRotatedEllipseRect(x - a, y - b, x + a, y + b, (long)(4.0 * zd * Math.Cos(angle))));
 			return list;
 		}
 
 		public static List<Point> PlotRotatedEllipseRect(int x0, int y0, int x1, int y1, long zd)
 		{
 			List<Point> list = new List<Point>();
-			int i = x1 - x0;
-			int j = y1 - y0;
-			float num = (float)((long)i * (long)j);
-			bool flag = zd == 0L;
+			int xd = x1 - x0;
+			int yd = y1 - y0;
+			float w = (long)xd * (long)yd;
 			List<Point> result;
-			if (flag)
+			if (zd == 0L)
 			{
 				result = MyMath.Bresenham.PlotEllipseRect(x0, y0, x1, y1);
 			}
 			else
 			{
-				bool flag2 = num != 0f;
-				if (flag2)
+				if (w != 0f)
 				{
 					// Turns the skew into the fraction of the box at which each quarter arc meets
 					// the box edge.
-					num = (num - (float)zd) / (num + num);
+					w = (w - zd) / (w + w);
 				}
-				i = (int)Math.Floor((double)((float)i * num) + 0.5);
-				j = (int)Math.Floor((double)((float)j * num) + 0.5);
-				list.AddRange(MyMath.Bresenham.PlotQuadRationalBezierSeg(x0, y0 + j, x0, y0, x0 + i, y0, 1.0 - (double)num));
-				list.AddRange(MyMath.Bresenham.PlotQuadRationalBezierSeg(x0, y0 + j, x0, y1, x1 - i, y1, (double)num));
-				list.AddRange(MyMath.Bresenham.PlotQuadRationalBezierSeg(x1, y1 - j, x1, y1, x1 - i, y1, 1.0 - (double)num));
-				list.AddRange(MyMath.Bresenham.PlotQuadRationalBezierSeg(x1, y1 - j, x1, y0, x0 + i, y0, (double)num));
+				xd = (int)Math.Floor(xd * w + 0.5);
+				yd = (int)Math.Floor(yd * w + 0.5);
+				list.AddRange(MyMath.Bresenham.PlotQuadRationalBezierSeg(x0, y0 + yd, x0, y0, x0 + xd, y0, 1.0 - w));
+				list.AddRange(MyMath.Bresenham.PlotQuadRationalBezierSeg(x0, y0 + yd, x0, y1, x1 - xd, y1, w));
+				list.AddRange(MyMath.Bresenham.PlotQuadRationalBezierSeg(x1, y1 - yd, x1, y1, x1 - xd, y1, 1.0 - w));
+				list.AddRange(MyMath.Bresenham.PlotQuadRationalBezierSeg(x1, y1 - yd, x1, y0, x0 + xd, y0, w));
 				result = list;
 			}
 			return result;
@@ -536,58 +534,53 @@ namespace MyMath
 		public static List<Point> PlotEllipseRect(int x0, int y0, int x1, int y1)
 		{
 			List<Point> list = new List<Point>();
-			long num = (long)Math.Abs(x1 - x0);
-			long num2 = (long)Math.Abs(y1 - y0);
+			long a = Math.Abs(x1 - x0);
+			long b = Math.Abs(y1 - y0);
 			// With an odd height the two centre rows are drawn separately, one row apart.
-			long num3 = num2 & 1L;
-			double num4 = 4.0 * (1.0 - (double)num) * (double)num2 * (double)num2;
-			double num5 = (double)(4L * (num3 + 1L) * num * num);
-			double num6 = num4 + num5 + (double)(num3 * num * num);
-			bool flag = x0 > x1;
-			if (flag)
+			long b1 = b & 1L;
+			double dx = 4.0 * (1.0 - a) * b * b;
+			double dy = 4L * (b1 + 1L) * a * a;
+			double err = dx + dy + b1 * a * a;
+			if (x0 > x1)
 			{
 				x0 = x1;
-				x1 += (int)num;
+				x1 += (int)a;
 			}
-			bool flag2 = y0 > y1;
-			if (flag2)
+			if (y0 > y1)
 			{
 				y0 = y1;
 			}
-			y0 += (int)((num2 + 1L) / 2L);
-			y1 = (int)((long)y0 - num3);
-			num = 8L * num * num;
-			num3 = 8L * num2 * num2;
+			y0 += (int)((b + 1L) / 2L);
+			y1 = (int)(y0 - b1);
+			a = 8L * a * a;
+			b1 = 8L * b * b;
 			for (; ; )
 			{
 				list.Add(new Point(x1, y0));
 				list.Add(new Point(x0, y0));
 				list.Add(new Point(x0, y1));
 				list.Add(new Point(x1, y1));
-				double num7 = 2.0 * num6;
-				bool flag3 = 2.0 * num6 <= num5;
-				if (flag3)
+				double e2 = 2.0 * err;
+				if (2.0 * err <= dy)
 				{
 					y0++;
 					y1--;
-					num6 += (num5 += (double)num);
+					err += (dy += a);
 				}
-				bool flag4 = num7 >= num4 || 2.0 * num6 > num5;
-				if (flag4)
+				if (e2 >= dx || 2.0 * err > dy)
 				{
 					x0++;
 					x1--;
-					num6 += (num4 += (double)num3);
+					err += (dx += b1);
 				}
-				bool flag5 = x0 <= x1;
-				if (!flag5)
+				if (x0 > x1)
 				{
 					break;
 				}
 			}
 			// Flat ellipses can end the main loop before reaching the tips; this loop finishes the
 			// tip pixels.
-			while (y0 - y1 <= num2)
+			while (y0 - y1 <= b)
 			{
 				list.Add(new Point(x0 - 1, y0));
 				list.Add(new Point(x1 + 1, y0++));
@@ -604,93 +597,85 @@ namespace MyMath
 		public static List<Point> PlotQuadRationalBezierSeg(int x0, int y0, int x1, int y1, int x2, int y2, double w)
 		{
 			List<Point> list = new List<Point>();
-			int num = x2 - x1;
-			int num2 = y2 - y1;
-			double num3 = (double)(x0 - x2);
-			double num4 = (double)(y0 - y2);
-			double num5 = (double)(x0 - x1);
-			double num6 = (double)(y0 - y1);
-			double num7 = num5 * (double)num2 + num6 * (double)num;
-			double num8 = num5 * (double)num2 - num6 * (double)num;
-			bool flag = num8 != 0.0 && w > 0.0;
-			if (flag)
+			int sx = x2 - x1;
+			int sy = y2 - y1;
+			double dx = x0 - x2;
+			double dy = y0 - y2;
+			double xx = x0 - x1;
+			double yy = y0 - y1;
+			double xy = xx * sy + yy * sx;
+			double cur = xx * sy - yy * sx;
+			if (cur != 0.0 && w > 0.0)
 			{
 				// Starts from the end nearer the control point by swapping the end points when the
 				// far leg is the longer one.
-				bool flag2 = (long)num * (long)num + (long)num2 * (long)num2 > num5 * num5 + num6 * num6;
-				if (flag2)
+				if ((long)sx * (long)sx + (long)sy * (long)sy > xx * xx + yy * yy)
 				{
 					x2 = x0;
-					x0 -= (int)num3;
+					x0 -= (int)dx;
 					y2 = y0;
-					y0 -= (int)num4;
-					num8 = -num8;
+					y0 -= (int)dy;
+					cur = -cur;
 				}
-				num5 = 2.0 * (4.0 * w * (double)num * num5 + num3 * num3);
-				num6 = 2.0 * (4.0 * w * (double)num2 * num6 + num4 * num4);
-				num = ((x0 < x2) ? 1 : -1);
-				num2 = ((y0 < y2) ? 1 : -1);
-				num7 = -2.0 * (double)num * (double)num2 * (2.0 * w * num7 + num3 * num4);
-				bool flag3 = num8 * (double)num * (double)num2 < 0.0;
-				if (flag3)
+				xx = 2.0 * (4.0 * w * sx * xx + dx * dx);
+				yy = 2.0 * (4.0 * w * sy * yy + dy * dy);
+				sx = ((x0 < x2) ? 1 : -1);
+				sy = ((y0 < y2) ? 1 : -1);
+				xy = -2.0 * sx * sy * (2.0 * w * xy + dx * dy);
+				if (cur * sx * sy < 0.0)
 				{
-					num5 = -num5;
-					num6 = -num6;
-					num7 = -num7;
-					num8 = -num8;
+					xx = -xx;
+					yy = -yy;
+					xy = -xy;
+					cur = -cur;
 				}
-				num3 = 4.0 * w * (double)(x1 - x0) * (double)num2 * num8 + num5 / 2.0 + num7;
-				num4 = 4.0 * w * (double)(y0 - y1) * (double)num * num8 + num6 / 2.0 + num7;
+				dx = 4.0 * w * (x1 - x0) * sy * cur + xx / 2.0 + xy;
+				dy = 4.0 * w * (y0 - y1) * sx * cur + yy / 2.0 + xy;
 				// Weights under 0.5 can overflow the error terms, so the curve is split at its
 				// middle and each half is drawn with weight (w + 1) / 2.
-				bool flag4 = w < 0.5;
-				if (flag4)
+				if (w < 0.5)
 				{
-					bool flag5 = num4 > num7 || num3 < num7;
-					if (flag5)
+					if (dy > xy || dx < xy)
 					{
-						num8 = (w + 1.0) / 2.0;
+						cur = (w + 1.0) / 2.0;
 						w = Math.Sqrt(w);
-						num7 = 1.0 / (w + 1.0);
-						num = (int)Math.Floor(((double)x0 + 2.0 * w * (double)x1 + (double)x2) * num7 / 2.0 + 0.5);
-						num2 = (int)Math.Floor(((double)y0 + 2.0 * w * (double)y1 + (double)y2) * num7 / 2.0 + 0.5);
-						num3 = (double)((int)Math.Floor((w * (double)x1 + (double)x0) * num7 + 0.5));
-						num4 = (double)((int)Math.Floor(((double)y1 * w + (double)y0) * num7 + 0.5));
-						list.AddRange(MyMath.Bresenham.PlotQuadRationalBezierSeg(x0, y0, (int)num3, (int)num4, num, num2, num8));
-						num3 = Math.Floor((w * (double)x1 + (double)x2) * num7 + 0.5);
-						num4 = Math.Floor(((double)y1 * w + (double)y2) * num7 + 0.5);
-						list.AddRange(MyMath.Bresenham.PlotQuadRationalBezierSeg(num, num2, (int)num3, (int)num4, x2, y2, num8));
+						xy = 1.0 / (w + 1.0);
+						sx = (int)Math.Floor((x0 + 2.0 * w * x1 + x2) * xy / 2.0 + 0.5);
+						sy = (int)Math.Floor((y0 + 2.0 * w * y1 + y2) * xy / 2.0 + 0.5);
+						dx = (int)Math.Floor((w * x1 + x0) * xy + 0.5);
+						dy = (int)Math.Floor((y1 * w + y0) * xy + 0.5);
+						list.AddRange(MyMath.Bresenham.PlotQuadRationalBezierSeg(x0, y0, (int)dx, (int)dy, sx, sy, cur));
+						dx = Math.Floor((w * x1 + x2) * xy + 0.5);
+						dy = Math.Floor((y1 * w + y2) * xy + 0.5);
+						list.AddRange(MyMath.Bresenham.PlotQuadRationalBezierSeg(sx, sy, (int)dx, (int)dy, x2, y2, cur));
 						return list;
 					}
 				}
-				double y = num3 + num4 - num7;
+				double err = dx + dy - xy;
 				do
 				{
 					list.Add(new Point(x0, y0));
-					bool flag6 = x0 == x2 && y0 == y2;
-					if (flag6)
+					if (x0 == x2 && y0 == y2)
 					{
 						return list;
 					}
-					x1 = ((2.0 * y > num4) ? 1 : 0);
-					y1 = ((2.0 * (y + num6) < -num4) ? 1 : 0);
-					bool flag7 = 2.0 * y < num3 || y1 != 0;
-					if (flag7)
+					x1 = ((2.0 * err > dy) ? 1 : 0);
+					y1 = ((2.0 * (err + yy) < -dy) ? 1 : 0);
+					if (2.0 * err < dx || y1 != 0)
 					{
-						y0 += num2;
-						num4 += num7;
-						y += num3 += num5;
+						y0 += sy;
+						dy += xy;
+						err += dx += xx;
 					}
-					bool flag8 = 2.0 * y <= num3 && x1 == 0;
-					if (flag8)
+					if (2.0 * err <= dx && x1 == 0)
 					{
 						continue;
 					}
-					x0 += num;
-					num3 += num7;
-					y += num4 += num6;
+					x0 += sx;
+					dx += xy;
+					err += dy += yy;
 				}
-				while (num4 <= num7 && num3 >= num7);
+				while (dy <= xy && dx >= xy);
 			}
 			// Draws whatever remains as a straight line, including degenerate or zero-weight
 			// curves.
@@ -704,36 +689,32 @@ namespace MyMath
 		public static List<Point> PlotLine(int x0, int y0, int x1, int y1)
 		{
 			List<Point> list = new List<Point>();
-			int num = Math.Abs(x1 - x0);
-			int num2 = (x0 < x1) ? 1 : -1;
-			int num3 = -Math.Abs(y1 - y0);
-			int num4 = (y0 < y1) ? 1 : -1;
-			int num5 = num + num3;
+			int dx = Math.Abs(x1 - x0);
+			int sx = (x0 < x1) ? 1 : -1;
+			int dy = -Math.Abs(y1 - y0);
+			int sy = (y0 < y1) ? 1 : -1;
+			int err = dx + dy;
 			while (true)
 			{
 				list.Add(new Point(x0, y0));
-				int num6 = 2 * num5;
-				bool flag = num6 >= num3;
-				if (flag)
+				int e2 = 2 * err;
+				if (e2 >= dy)
 				{
-					bool flag2 = x0 == x1;
-					if (flag2)
+					if (x0 == x1)
 					{
 						break;
 					}
-					num5 += num3;
-					x0 += num2;
+					err += dy;
+					x0 += sx;
 				}
-				bool flag3 = num6 <= num;
-				if (flag3)
+				if (e2 <= dx)
 				{
-					bool flag4 = y0 == y1;
-					if (flag4)
+					if (y0 == y1)
 					{
 						break;
 					}
-					num5 += num;
-					y0 += num4;
+					err += dx;
+					y0 += sy;
 				}
 			}
 			return list;
