@@ -81,21 +81,18 @@ namespace MyGraphics
 			}
 			else
 			{
-				int r = (int)((double)color.R * rate + 0.5);
-				int g = (int)((double)color.G * rate + 0.5);
-				int b = (int)((double)color.B * rate + 0.5);
-				bool flag = r > 255;
-				if (flag)
+				int r = (int)(color.R * rate + 0.5);
+				int g = (int)(color.G * rate + 0.5);
+				int b = (int)(color.B * rate + 0.5);
+				if (r > 255)
 				{
 					r = 255;
 				}
-				bool flag2 = g > 255;
-				if (flag2)
+				if (g > 255)
 				{
 					g = 255;
 				}
-				bool flag3 = b > 255;
-				if (flag3)
+				if (b > 255)
 				{
 					b = 255;
 				}
