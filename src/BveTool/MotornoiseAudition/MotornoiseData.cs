@@ -131,19 +131,17 @@ namespace BveTool.MotornoiseAudition
 		/// <param name="maxX">referenceのキーに該当しない区間がnaNの場合、ここで指定して値を得る。</param>
 		public static List<SortedList<double, double>> SplitGraphSeries(SortedList<double, double> reference, SortedList<double, double> target, Func<double, double> referenceFunc, Func<double, double> targetFunc, double minX, double maxX, int index)
 		{
-			SortedList<double, double> src = reference;
-			SortedList<double, double> originalTarget = target;
 			List<SortedList<double, double>> result = new List<SortedList<double, double>>();
 
 			// At least two points are needed to judge the first and last intervals.
-			if (src.Count < 2)
+			if (reference.Count < 2)
 			{
 				return result;
 			}
 
 			List<double> keyList = new List<double>();
 
-			SortedList<double, double> data = new SortedList<double, double>(src);
+			SortedList<double, double> data = new SortedList<double, double>(reference);
 
 			// data の始点、終点を補正。
 			data[minX] = referenceFunc(minX);
@@ -207,7 +205,7 @@ namespace BveTool.MotornoiseAudition
 					{
 						// On an odd bound count, keyList[i + 1] overruns and the exception ends
 						// filling this segment.
-						foreach (var item in originalTarget.Where(pair => pair.Key >= keyList[i] && pair.Key < keyList[i + 1]))
+						foreach (var item in target.Where(pair => pair.Key >= keyList[i] && pair.Key < keyList[i + 1]))
 						{
 							result[result.Count - 1].Add(item.Key, item.Value);
 						}
@@ -233,10 +231,9 @@ namespace BveTool.MotornoiseAudition
 		/// <param name="interval">対象のSortedListのキーは、この間隔に従うものと仮定する。</param>
 		public List<SortedList<double, double>> SplitGraphSeries(SortedList<double, double> reference, SortedList<double, double> target, Func<double, double> referenceFunc, Func<double, double> targetFunc, double minX, double maxX, int index, double interval)
 		{
-			SortedList<double, double> src = reference;
 			List<SortedList<double, double>> result = new List<SortedList<double, double>>();
 
-			if (src.Count < 2)
+			if (reference.Count < 2)
 			{
 				return result;
 			}
