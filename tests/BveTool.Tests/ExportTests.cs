@@ -39,14 +39,6 @@ namespace BveTool.Tests
             Assert.Equal(60, new FileInfo(path).Length);
             Assert.Equal(left, w.LeftWaveData);
             Assert.Equal(right, w.RightWaveData);
-
-            // The player's header reader steps over an odd-sized chunk and its pad byte.
-            var b = File.ReadAllBytes(path).ToList();
-            b.InsertRange(12, Encoding.ASCII.GetBytes("LIST\x3\0\0\0abc\0"));
-            b[4] += 12;
-            File.WriteAllBytes(path, b.ToArray());
-            var o = new BveTool.OpenAL.WaveHeader(path);
-            Assert.Equal(new long[] { 56, 16, 44100 }, new long[] { o.DataPos, o.dataSize, o.sampleRate });
         }
 
         // A RIFF WAVE file of the given chunks; an odd-sized chunk is followed by its pad byte.
@@ -85,6 +77,9 @@ namespace BveTool.Tests
             Assert.Equal(new short[] { -100, -200 }, w.RightWaveData);
             using (var r = new Garveria.Wave.WaveDataReader(path))
                 Assert.Equal(new[] { 200 / 32768f, -200 / 32768f }, r.Read().Buffers.Select(b => b[1]));
+            // The player's header reader steps over them too: data starts after 12 + 14 + 26 + 12 + 8 bytes.
+            var o = new BveTool.OpenAL.WaveHeader(path);
+            Assert.Equal(new long[] { 72, 8, 44100 }, new long[] { o.DataPos, o.dataSize, o.sampleRate });
 
             // Extensible format (cbSize 22, valid bits, channel mask) whose sub-format GUID is IEEE float.
             var ext = new byte[] { 22, 0, 32, 0, 4, 0, 0, 0, 3, 0, 0, 0, 0, 0, 0x10, 0, 0x80, 0, 0, 0xaa, 0, 0x38, 0x9b, 0x71 };
