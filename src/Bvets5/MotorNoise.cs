@@ -50,10 +50,11 @@ namespace Bvets5
                 return;
             }
             // Each table is read in the encoding its header names (UTF-8 without one).
-            powerFreq = new CsvManager(PowerFrequencyPath, HeaderManager.GetEncoding(PowerFrequencyPath).WebName);
-            powerVol = new CsvManager(PowerVolumePath, HeaderManager.GetEncoding(PowerVolumePath).WebName);
-            brakeFreq = new CsvManager(BrakeFrequencyPath, HeaderManager.GetEncoding(BrakeFrequencyPath).WebName);
-            brakeVol = new CsvManager(BrakeVolumePath, HeaderManager.GetEncoding(BrakeVolumePath).WebName);
+            Func<string, CsvManager> read = p => new CsvManager(p, HeaderManager.GetEncoding(p).WebName);
+            powerFreq = read(PowerFrequencyPath);
+            powerVol = read(PowerVolumePath);
+            brakeFreq = read(BrakeFrequencyPath);
+            brakeVol = read(BrakeVolumePath);
             PowerFrequency = powerFreq.GetSortedLists();
             PowerVolume = powerVol.GetSortedLists();
             BrakeFrequency = brakeFreq.GetSortedLists();
